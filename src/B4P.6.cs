@@ -1,0 +1,960 @@
+namespace Telnorel {
+	public partial class b4p {
+		/// <summary>
+		/// Builds every form, panel, control, timer, menu and the cached list, and registers each
+		/// sub and object under its lowercase "__main_" name. Nothing here shows or sizes a form
+		/// for the device; the positions below assume a 240-wide, 350-high panel.
+		/// </summary>
+		private void initialize () {
+			// Each key is the sub's own name in lowercase with the "__main_" prefix. Any code that
+			// looks a sub up by string must use exactly this spelling.
+			htSubs.Add("__main_flb5_resize", new del0(__main_flb5_resize));
+			htSubs.Add("__main_minsupdated", new del1(__main_minsupdated));
+			htSubs.Add("__main_mnunext_click", new del0(__main_mnunext_click));
+			htSubs.Add("__main_clearcontrols", new del0(__main_clearcontrols));
+			htSubs.Add("__main_checkcache", new del0(__main_checkcache));
+			htSubs.Add("__main_rearrangeform3", new del0(__main_rearrangeform3));
+			htSubs.Add("__main_mnugamers_click", new del0(__main_mnugamers_click));
+			htSubs.Add("__main_showgames", new del0(__main_showgames));
+			htSubs.Add("__main_cmdgamerdelete_click", new del0(__main_cmdgamerdelete_click));
+			htSubs.Add("__main_getfilename", new del1(__main_getfilename));
+			htSubs.Add("__main_flb2_resize", new del0(__main_flb2_resize));
+			htSubs.Add("__main_cmdgamerleft2_click", new del0(__main_cmdgamerleft2_click));
+			htSubs.Add("__main_showgamer", new del0(__main_showgamer));
+			htSubs.Add("__main_loadgamers", new del0(__main_loadgamers));
+			htSubs.Add("__main_mnuprev_click", new del0(__main_mnuprev_click));
+			// The delegate type must fit the sub's signature, or the delegate construction won't
+			// compile. Subs taking arguments use del1, del2 or del3 rather than del0.
+			htSubs.Add("__main_encryptfile", new del2(__main_encryptfile));
+			htSubs.Add("__main_formattadataora", new del1(__main_formattadataora));
+			htSubs.Add("__main_mnuupdateall2_click", new del0(__main_mnuupdateall2_click));
+			htSubs.Add("__main_setgamergamercard", new del0(__main_setgamergamercard));
+			htSubs.Add("__main_frmgamers_close", new del0(__main_frmgamers_close));
+			htSubs.Add("__main_flb4_resize", new del0(__main_flb4_resize));
+			htSubs.Add("__main_timer2_tick", new del0(__main_timer2_tick));
+			htSubs.Add("__main_cmdgames_click", new del0(__main_cmdgames_click));
+			htSubs.Add("__main_setgamertile", new del1(__main_setgamertile));
+			htSubs.Add("__main_cmdprev_click", new del0(__main_cmdprev_click));
+			htSubs.Add("__main_flb3_resize", new del0(__main_flb3_resize));
+			htSubs.Add("__main_cmdgamerup_click", new del0(__main_cmdgamerup_click));
+			htSubs.Add("__main_rearrangeform", new del0(__main_rearrangeform));
+			htSubs.Add("__main_mnusettings2_click", new del0(__main_mnusettings2_click));
+			htSubs.Add("__main_rearrangeform4", new del0(__main_rearrangeform4));
+			htSubs.Add("__main_savepicfromweb", new del2(__main_savepicfromweb));
+			htSubs.Add("__main_rearrangeform5", new del0(__main_rearrangeform5));
+			htSubs.Add("__main_timer1_tick", new del0(__main_timer1_tick));
+			htSubs.Add("__main_cmdgamerdown_click", new del0(__main_cmdgamerdown_click));
+			htSubs.Add("__main_deleteit", new del1(__main_deleteit));
+			htSubs.Add("__main_cmdgamerleft_click", new del0(__main_cmdgamerleft_click));
+			htSubs.Add("__main_cmdgamerright2_click", new del0(__main_cmdgamerright2_click));
+			htSubs.Add("__main_cmdgameradd_click", new del0(__main_cmdgameradd_click));
+			htSubs.Add("__main_setgamerrep", new del1(__main_setgamerrep));
+			htSubs.Add("__main_mnuabout_click", new del0(__main_mnuabout_click));
+			htSubs.Add("__main_cmdnext_click", new del0(__main_cmdnext_click));
+			htSubs.Add("__main_cmdgamers_click", new del0(__main_cmdgamers_click));
+			htSubs.Add("__main_decryptfile", new del2(__main_decryptfile));
+			htSubs.Add("__main_rearrangeform2", new del0(__main_rearrangeform2));
+			htSubs.Add("__main_mnuexit_click", new del0(__main_mnuexit_click));
+			htSubs.Add("__main_setgameinfo", new del1(__main_setgameinfo));
+			htSubs.Add("__main_showsettings", new del0(__main_showsettings));
+			htSubs.Add("__main_mnuaddgamer_click", new del0(__main_mnuaddgamer_click));
+			htSubs.Add("__main_setgameravatar", new del0(__main_setgameravatar));
+			htSubs.Add("__main_cmdupdate_click", new del0(__main_cmdupdate_click));
+			// changeproperty and datediff are the only subs here registered with del3.
+			htSubs.Add("__main_changeproperty", new del3(__main_changeproperty));
+			htSubs.Add("__main_avatarslide", new del1(__main_avatarslide));
+			htSubs.Add("__main_formattadata", new del1(__main_formattadata));
+			htSubs.Add("__main_updateall", new del0(__main_updateall));
+			htSubs.Add("__main_cmdclearcache_click", new del0(__main_cmdclearcache_click));
+			htSubs.Add("__main_mnuabout2_click", new del0(__main_mnuabout2_click));
+			htSubs.Add("__main_hw_sipchanged", new del0(__main_hw_sipchanged));
+			htSubs.Add("__main_app_start", new del0(__main_app_start));
+			htSubs.Add("__main_datediff", new del3(__main_datediff));
+			htSubs.Add("__main_updategamer", new del1(__main_updategamer));
+			htSubs.Add("__main_loadgamer", new del0(__main_loadgamer));
+			htSubs.Add("__main_loadcachedgamepic", new del2(__main_loadcachedgamepic));
+			htSubs.Add("__main_flb_resize", new del0(__main_flb_resize));
+			htSubs.Add("__main_cmdgamerright_click", new del0(__main_cmdgamerright_click));
+			htSubs.Add("__main_resizefordevice", new del0(__main_resizefordevice));
+			htSubs.Add("__main_setpage", new del1(__main_setpage));
+			htSubs.Add("__main_frmgamers_show", new del0(__main_frmgamers_show));
+			// Five forms are created: frmgamers, frmhelp, frmsettings, frmgames and frmmain. Each
+			// gets a 240x350 panel as its background, except for the extra controls noted below.
+			__main_frmgamers = new Telnorel.EnhancedControls.CEnhancedForm(this);
+			__main_frmgamers.name = "__main_frmgamers";
+			__main_frmgamers.Text = "WM Live";
+			__main_frmgamers.BackColor = System.Drawing.Color.FromArgb(-2302756);
+			// Fills the form's graphics with its back color once, using the Width and Height the
+			// form has right now. A later size change is not covered by this fill.
+			__main_frmgamers.graphics.FillRectangle(new System.Drawing.SolidBrush(__main_frmgamers.BackColor), 0, 0, __main_frmgamers.Width, __main_frmgamers.Height);
+			__main_frmgamers.AddEvents();
+			htControls.Add("__main_frmgamers", __main_frmgamers);
+			// Added to the form as its first child, so anything added to the form before it would
+			// sit in front of it.
+			__main_desktop3 = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_desktop3.name = "__main_desktop3";
+			__main_desktop3.Left = 0;
+			__main_desktop3.Top = 0;
+			__main_desktop3.Width = 240;
+			__main_desktop3.Height = 350;
+			__main_desktop3.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_desktop3.Enabled = true;
+			__main_desktop3.Visible = true;
+			__main_desktop3.AddEvents();
+			__main_frmgamers.Controls.Add(__main_desktop3);
+			htControls.Add("__main_desktop3", __main_desktop3);
+			// Manage Gamers buttons form a column at Left 155, Width 77. It ends at x = 232,
+			// leaving 8 px before the 240-px edge. Add sits at 50, Up at 115, Down at 145 and
+			// Delete at 215, beside the list's span of 85 to 250.
+			__main_cmdgamerdown = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerdown.name = "__main_cmdgamerdown";
+			__main_cmdgamerdown.Left = 155;
+			__main_cmdgamerdown.Top = 145;
+			__main_cmdgamerdown.Width = 77;
+			__main_cmdgamerdown.Height = 24;
+			__main_cmdgamerdown.Text = "Down";
+			__main_cmdgamerdown.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdgamerdown.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_cmdgamerdown.imageMode = "cCenterImage";
+			__main_cmdgamerdown.Transparent = true;
+			__main_cmdgamerdown.Enabled = true;
+			__main_cmdgamerdown.Visible = true;
+			// Every image button in this method loads this same resource by name. Renaming the
+			// resource means changing each occurrence.
+			__main_cmdgamerdown.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			// Keeps the control's current font face and style and changes only the size. The other
+			// controls use the same pattern.
+			__main_cmdgamerdown.Font = new System.Drawing.Font(__main_cmdgamerdown.Font.Name, 9f, __main_cmdgamerdown.Font.Style);
+			__main_cmdgamerdown.AddEvents();
+			__main_desktop3.Controls.Add(__main_cmdgamerdown);
+			htControls.Add("__main_cmdgamerdown", __main_cmdgamerdown);
+			__main_cmdgamerup = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerup.name = "__main_cmdgamerup";
+			__main_cmdgamerup.Left = 155;
+			__main_cmdgamerup.Top = 115;
+			__main_cmdgamerup.Width = 77;
+			__main_cmdgamerup.Height = 24;
+			__main_cmdgamerup.Text = "Up";
+			__main_cmdgamerup.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdgamerup.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_cmdgamerup.imageMode = "cCenterImage";
+			__main_cmdgamerup.Transparent = true;
+			__main_cmdgamerup.Enabled = true;
+			__main_cmdgamerup.Visible = true;
+			__main_cmdgamerup.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdgamerup.Font = new System.Drawing.Font(__main_cmdgamerup.Font.Name, 9f, __main_cmdgamerup.Font.Style);
+			__main_cmdgamerup.AddEvents();
+			__main_desktop3.Controls.Add(__main_cmdgamerup);
+			htControls.Add("__main_cmdgamerup", __main_cmdgamerup);
+			__main_cmdgameradd = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgameradd.name = "__main_cmdgameradd";
+			__main_cmdgameradd.Left = 155;
+			__main_cmdgameradd.Top = 50;
+			__main_cmdgameradd.Width = 77;
+			__main_cmdgameradd.Height = 24;
+			__main_cmdgameradd.Text = "Add";
+			__main_cmdgameradd.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdgameradd.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_cmdgameradd.imageMode = "cCenterImage";
+			__main_cmdgameradd.Transparent = true;
+			__main_cmdgameradd.Enabled = true;
+			__main_cmdgameradd.Visible = true;
+			__main_cmdgameradd.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdgameradd.Font = new System.Drawing.Font(__main_cmdgameradd.Font.Name, 9f, __main_cmdgameradd.Font.Style);
+			__main_cmdgameradd.AddEvents();
+			__main_desktop3.Controls.Add(__main_cmdgameradd);
+			htControls.Add("__main_cmdgameradd", __main_cmdgameradd);
+			__main_cmdgamerdelete = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerdelete.name = "__main_cmdgamerdelete";
+			__main_cmdgamerdelete.Left = 155;
+			__main_cmdgamerdelete.Top = 215;
+			__main_cmdgamerdelete.Width = 77;
+			__main_cmdgamerdelete.Height = 24;
+			__main_cmdgamerdelete.Text = "Delete";
+			__main_cmdgamerdelete.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdgamerdelete.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_cmdgamerdelete.imageMode = "cCenterImage";
+			__main_cmdgamerdelete.Transparent = true;
+			__main_cmdgamerdelete.Enabled = true;
+			__main_cmdgamerdelete.Visible = true;
+			__main_cmdgamerdelete.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdgamerdelete.Font = new System.Drawing.Font(__main_cmdgamerdelete.Font.Name, 9f, __main_cmdgamerdelete.Font.Style);
+			__main_cmdgamerdelete.AddEvents();
+			__main_desktop3.Controls.Add(__main_cmdgamerdelete);
+			htControls.Add("__main_cmdgamerdelete", __main_cmdgamerdelete);
+			// The entry box uses a 14-point font and a height of 35, larger than the 9-point list
+			// below it. Its bottom (45 + 35 = 80) leaves a 5-px gap above the list at 85.
+			__main_txtgameradd = new Telnorel.EnhancedControls.CEnhancedTextBox(this);
+			__main_txtgameradd.name = "__main_txtgameradd";
+			__main_txtgameradd.Left = 5;
+			__main_txtgameradd.Top = 45;
+			__main_txtgameradd.Width = 145;
+			__main_txtgameradd.Text = "";
+			__main_txtgameradd.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_txtgameradd.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_txtgameradd.Enabled = true;
+			__main_txtgameradd.Visible = true;
+			__main_txtgameradd.Height = 35;
+			__main_txtgameradd.Font = new System.Drawing.Font(__main_txtgameradd.Font.Name, 14f, __main_txtgameradd.Font.Style);
+			// Single-line entry: one player name per add.
+			__main_txtgameradd.multiline = false;
+			__main_txtgameradd.AddEvents();
+			__main_desktop3.Controls.Add(__main_txtgameradd);
+			htControls.Add("__main_txtgameradd", __main_txtgameradd);
+			// The list is registered in htControls before AddEvents is called, the reverse of the
+			// order the other controls use.
+			__main_listgamers = new Telnorel.EnhancedControls.CEnhancedListBox(this);
+			__main_listgamers.name = "__main_listgamers";
+			__main_listgamers.Left = 5;
+			__main_listgamers.Top = 85;
+			__main_listgamers.Width = 145;
+			__main_listgamers.Height = 165;
+			__main_listgamers.Text = "";
+			__main_listgamers.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_listgamers.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_listgamers.Enabled = true;
+			__main_listgamers.Visible = true;
+			__main_listgamers.Font = new System.Drawing.Font(__main_listgamers.Font.Name, 9f, __main_listgamers.Font.Style);
+			__main_desktop3.Controls.Add(__main_listgamers);
+			htControls.Add("__main_listgamers", __main_listgamers);
+			__main_listgamers.AddEvents();
+			// Title labels share their back color with the top bar image behind them (-13487566),
+			// so the text appears to sit on the bar.
+			__main_lbltitle3 = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lbltitle3.name = "__main_lbltitle3";
+			__main_lbltitle3.Left = 55;
+			__main_lbltitle3.Top = 10;
+			__main_lbltitle3.Width = 150;
+			__main_lbltitle3.Height = 25;
+			__main_lbltitle3.Text = "Manage Gamers";
+			__main_lbltitle3.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lbltitle3.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lbltitle3.Enabled = true;
+			__main_lbltitle3.Visible = true;
+			__main_lbltitle3.Transparent = false;
+			__main_lbltitle3.Font = new System.Drawing.Font(__main_lbltitle3.Font.Name, 12f, __main_lbltitle3.Font.Style);
+			__main_desktop3.Controls.Add(__main_lbltitle3);
+			htControls.Add("__main_lbltitle3", __main_lbltitle3);
+			// The top bar is added to the panel after the title label. Later-added controls sit
+			// behind earlier ones, so the bar (0 to 42) stays behind the title at 10 to 35. Adding
+			// it first would hide the title.
+			__main_topback3 = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_topback3.name = "__main_topback3";
+			__main_topback3.Left = 0;
+			__main_topback3.Top = 0;
+			__main_topback3.Width = 240;
+			__main_topback3.Height = 42;
+			__main_topback3.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_topback3.Enabled = true;
+			__main_topback3.Visible = true;
+			__main_topback3.MyImageMode = "cCenterImage";
+			__main_topback3.AddEvents();
+			__main_desktop3.Controls.Add(__main_topback3);
+			htControls.Add("__main_topback3", __main_topback3);
+			// The help form has no buttons or menus here; its content is the empty lblhelp label
+			// filled in at run time.
+			__main_frmhelp = new Telnorel.EnhancedControls.CEnhancedForm(this);
+			__main_frmhelp.name = "__main_frmhelp";
+			__main_frmhelp.Text = "WM Live";
+			__main_frmhelp.BackColor = System.Drawing.Color.FromArgb(-2302756);
+			__main_frmhelp.graphics.FillRectangle(new System.Drawing.SolidBrush(__main_frmhelp.BackColor), 0, 0, __main_frmhelp.Width, __main_frmhelp.Height);
+			__main_frmhelp.AddEvents();
+			htControls.Add("__main_frmhelp", __main_frmhelp);
+			__main_desktop4 = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_desktop4.name = "__main_desktop4";
+			__main_desktop4.Left = 0;
+			__main_desktop4.Top = 0;
+			__main_desktop4.Width = 240;
+			__main_desktop4.Height = 350;
+			__main_desktop4.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_desktop4.Enabled = true;
+			__main_desktop4.Visible = true;
+			__main_desktop4.AddEvents();
+			__main_frmhelp.Controls.Add(__main_desktop4);
+			htControls.Add("__main_desktop4", __main_desktop4);
+			// 230 x 260 px starting at 50 leaves its bottom at 310, inside the 350-px panel.
+			__main_lblhelp = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblhelp.name = "__main_lblhelp";
+			__main_lblhelp.Left = 5;
+			__main_lblhelp.Top = 50;
+			__main_lblhelp.Width = 230;
+			__main_lblhelp.Height = 260;
+			__main_lblhelp.Text = "";
+			__main_lblhelp.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblhelp.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_lblhelp.Enabled = true;
+			__main_lblhelp.Visible = true;
+			__main_lblhelp.Transparent = false;
+			__main_lblhelp.Font = new System.Drawing.Font(__main_lblhelp.Font.Name, 9f, __main_lblhelp.Font.Style);
+			__main_desktop4.Controls.Add(__main_lblhelp);
+			htControls.Add("__main_lblhelp", __main_lblhelp);
+			__main_lbltitle4 = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lbltitle4.name = "__main_lbltitle4";
+			__main_lbltitle4.Left = 40;
+			__main_lbltitle4.Top = 10;
+			__main_lbltitle4.Width = 150;
+			__main_lbltitle4.Height = 25;
+			__main_lbltitle4.Text = "Help / About";
+			__main_lbltitle4.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lbltitle4.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lbltitle4.Enabled = true;
+			__main_lbltitle4.Visible = true;
+			__main_lbltitle4.Transparent = false;
+			__main_lbltitle4.Font = new System.Drawing.Font(__main_lbltitle4.Font.Name, 12f, __main_lbltitle4.Font.Style);
+			__main_desktop4.Controls.Add(__main_lbltitle4);
+			htControls.Add("__main_lbltitle4", __main_lbltitle4);
+			__main_topback4 = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_topback4.name = "__main_topback4";
+			__main_topback4.Left = 0;
+			__main_topback4.Top = 0;
+			__main_topback4.Width = 240;
+			__main_topback4.Height = 42;
+			__main_topback4.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_topback4.Enabled = true;
+			__main_topback4.Visible = true;
+			__main_topback4.MyImageMode = "cCenterImage";
+			__main_topback4.AddEvents();
+			__main_desktop4.Controls.Add(__main_topback4);
+			htControls.Add("__main_topback4", __main_topback4);
+			// Only this form's back layout starts with a control added straight to the form
+			// instead of to its panel.
+			__main_frmsettings = new Telnorel.EnhancedControls.CEnhancedForm(this);
+			__main_frmsettings.name = "__main_frmsettings";
+			__main_frmsettings.Text = "Settings";
+			__main_frmsettings.BackColor = System.Drawing.Color.FromArgb(-2302756);
+			__main_frmsettings.graphics.FillRectangle(new System.Drawing.SolidBrush(__main_frmsettings.BackColor), 0, 0, __main_frmsettings.Width, __main_frmsettings.Height);
+			__main_frmsettings.AddEvents();
+			htControls.Add("__main_frmsettings", __main_frmsettings);
+			// lblcache goes on frmsettings itself and is added before desktop5. It therefore stays
+			// in front of that full-size panel; adding it after the panel would put it behind it.
+			__main_lblcache = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblcache.name = "__main_lblcache";
+			__main_lblcache.Left = 5;
+			__main_lblcache.Top = 50;
+			__main_lblcache.Width = 225;
+			__main_lblcache.Height = 18;
+			__main_lblcache.Text = "Cache size:";
+			__main_lblcache.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblcache.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_lblcache.Enabled = true;
+			__main_lblcache.Visible = true;
+			__main_lblcache.Transparent = false;
+			__main_lblcache.Font = new System.Drawing.Font(__main_lblcache.Font.Name, 9f, __main_lblcache.Font.Style);
+			__main_frmsettings.Controls.Add(__main_lblcache);
+			htControls.Add("__main_lblcache", __main_lblcache);
+			__main_desktop5 = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_desktop5.name = "__main_desktop5";
+			__main_desktop5.Left = 0;
+			__main_desktop5.Top = 0;
+			__main_desktop5.Width = 240;
+			__main_desktop5.Height = 350;
+			__main_desktop5.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_desktop5.Enabled = true;
+			__main_desktop5.Visible = true;
+			__main_desktop5.AddEvents();
+			__main_frmsettings.Controls.Add(__main_desktop5);
+			htControls.Add("__main_desktop5", __main_desktop5);
+			// The help text sits below the Clear button: the button covers 70 to 94, the text
+			// starts at 100.
+			__main_lblcachehelp = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblcachehelp.name = "__main_lblcachehelp";
+			__main_lblcachehelp.Left = 5;
+			__main_lblcachehelp.Top = 100;
+			__main_lblcachehelp.Width = 220;
+			__main_lblcachehelp.Height = 55;
+			// The wording refers to a cache folder in the app root. This label only displays that
+			// text.
+			__main_lblcachehelp.Text = "This will free up as much memory as possible by deleting downloaded pics. You can also delete the whole cache folder at any time in the app root folder.";
+			__main_lblcachehelp.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblcachehelp.ForeColor = System.Drawing.Color.FromArgb(-10197916);
+			__main_lblcachehelp.Enabled = true;
+			__main_lblcachehelp.Visible = true;
+			__main_lblcachehelp.Transparent = false;
+			__main_lblcachehelp.Font = new System.Drawing.Font(__main_lblcachehelp.Font.Name, 8f, __main_lblcachehelp.Font.Style);
+			__main_desktop5.Controls.Add(__main_lblcachehelp);
+			htControls.Add("__main_lblcachehelp", __main_lblcachehelp);
+			// Sits between the size label (50 to 68) and the help text, so the three read top to
+			// bottom.
+			__main_cmdclearcache = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdclearcache.name = "__main_cmdclearcache";
+			__main_cmdclearcache.Left = 5;
+			__main_cmdclearcache.Top = 70;
+			__main_cmdclearcache.Width = 77;
+			__main_cmdclearcache.Height = 24;
+			__main_cmdclearcache.Text = "Clear";
+			__main_cmdclearcache.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdclearcache.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_cmdclearcache.imageMode = "cCenterImage";
+			__main_cmdclearcache.Transparent = true;
+			__main_cmdclearcache.Enabled = true;
+			__main_cmdclearcache.Visible = true;
+			__main_cmdclearcache.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdclearcache.Font = new System.Drawing.Font(__main_cmdclearcache.Font.Name, 9f, __main_cmdclearcache.Font.Style);
+			__main_cmdclearcache.AddEvents();
+			__main_desktop5.Controls.Add(__main_cmdclearcache);
+			htControls.Add("__main_cmdclearcache", __main_cmdclearcache);
+			__main_lbltitle5 = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lbltitle5.name = "__main_lbltitle5";
+			__main_lbltitle5.Left = 45;
+			__main_lbltitle5.Top = 10;
+			__main_lbltitle5.Width = 150;
+			__main_lbltitle5.Height = 25;
+			__main_lbltitle5.Text = "Settings";
+			__main_lbltitle5.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lbltitle5.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lbltitle5.Enabled = true;
+			__main_lbltitle5.Visible = true;
+			__main_lbltitle5.Transparent = false;
+			__main_lbltitle5.Font = new System.Drawing.Font(__main_lbltitle5.Font.Name, 12f, __main_lbltitle5.Font.Style);
+			__main_desktop5.Controls.Add(__main_lbltitle5);
+			htControls.Add("__main_lbltitle5", __main_lbltitle5);
+			__main_topback5 = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_topback5.name = "__main_topback5";
+			__main_topback5.Left = 0;
+			__main_topback5.Top = 0;
+			__main_topback5.Width = 240;
+			__main_topback5.Height = 42;
+			__main_topback5.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_topback5.Enabled = true;
+			__main_topback5.Visible = true;
+			__main_topback5.MyImageMode = "cCenterImage";
+			__main_topback5.AddEvents();
+			__main_desktop5.Controls.Add(__main_topback5);
+			htControls.Add("__main_topback5", __main_topback5);
+			// frmgames uses a different back color (-2894893) from the other WM Live forms
+			// (-2302756).
+			__main_frmgames = new Telnorel.EnhancedControls.CEnhancedForm(this);
+			__main_frmgames.name = "__main_frmgames";
+			__main_frmgames.Text = "WM Live";
+			__main_frmgames.BackColor = System.Drawing.Color.FromArgb(-2894893);
+			__main_frmgames.graphics.FillRectangle(new System.Drawing.SolidBrush(__main_frmgames.BackColor), 0, 0, __main_frmgames.Width, __main_frmgames.Height);
+			__main_frmgames.AddEvents();
+			htControls.Add("__main_frmgames", __main_frmgames);
+			// Created disabled with a 50 ms interval. timer2_tick can run only after something
+			// sets Enabled to true, and then up to 20 times a second.
+			__main_timer2 = new Telnorel.EnhancedControls.CEnhancedTimer(this);
+			__main_timer2.name = "__main_timer2";
+			__main_timer2.Enabled = false;
+			__main_timer2.Interval = 50;
+			__main_timer2.AddEvents();
+			htControls.Add("__main_timer2", __main_timer2);
+			__main_desktop = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_desktop.name = "__main_desktop";
+			__main_desktop.Left = 0;
+			__main_desktop.Top = 0;
+			__main_desktop.Width = 240;
+			__main_desktop.Height = 350;
+			__main_desktop.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_desktop.Enabled = true;
+			__main_desktop.Visible = true;
+			__main_desktop.AddEvents();
+			__main_frmgames.Controls.Add(__main_desktop);
+			htControls.Add("__main_desktop", __main_desktop);
+			// Gamer name in the games form's title area, between the < button (5 to 35) and the >
+			// button (200 to 230).
+			__main_lblgamer = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblgamer.name = "__main_lblgamer";
+			__main_lblgamer.Left = 40;
+			__main_lblgamer.Top = 10;
+			__main_lblgamer.Width = 150;
+			__main_lblgamer.Height = 25;
+			__main_lblgamer.Text = "";
+			__main_lblgamer.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lblgamer.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblgamer.Enabled = true;
+			__main_lblgamer.Visible = true;
+			__main_lblgamer.Transparent = false;
+			__main_lblgamer.Font = new System.Drawing.Font(__main_lblgamer.Font.Name, 12f, __main_lblgamer.Font.Style);
+			__main_desktop.Controls.Add(__main_lblgamer);
+			htControls.Add("__main_lblgamer", __main_lblgamer);
+			// The arrow buttons have no bitmap and are not transparent. Their back color matches
+			// the title bar so they blend into it.
+			__main_cmdgamerright = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerright.name = "__main_cmdgamerright";
+			__main_cmdgamerright.Left = 200;
+			__main_cmdgamerright.Top = 5;
+			__main_cmdgamerright.Width = 30;
+			__main_cmdgamerright.Height = 30;
+			__main_cmdgamerright.Text = ">";
+			__main_cmdgamerright.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_cmdgamerright.ForeColor = System.Drawing.Color.FromArgb(-8323328);
+			__main_cmdgamerright.imageMode = "cCenterImage";
+			__main_cmdgamerright.Transparent = false;
+			__main_cmdgamerright.Enabled = true;
+			__main_cmdgamerright.Visible = true;
+			__main_cmdgamerright.Font = new System.Drawing.Font(__main_cmdgamerright.Font.Name, 15f, __main_cmdgamerright.Font.Style);
+			__main_cmdgamerright.AddEvents();
+			__main_desktop.Controls.Add(__main_cmdgamerright);
+			htControls.Add("__main_cmdgamerright", __main_cmdgamerright);
+			__main_cmdgamerleft = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerleft.name = "__main_cmdgamerleft";
+			__main_cmdgamerleft.Left = 5;
+			__main_cmdgamerleft.Top = 5;
+			__main_cmdgamerleft.Width = 30;
+			__main_cmdgamerleft.Height = 30;
+			__main_cmdgamerleft.Text = "<";
+			__main_cmdgamerleft.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_cmdgamerleft.ForeColor = System.Drawing.Color.FromArgb(-8323328);
+			__main_cmdgamerleft.imageMode = "cCenterImage";
+			__main_cmdgamerleft.Transparent = false;
+			__main_cmdgamerleft.Enabled = true;
+			__main_cmdgamerleft.Visible = true;
+			__main_cmdgamerleft.Font = new System.Drawing.Font(__main_cmdgamerleft.Font.Name, 15f, __main_cmdgamerleft.Font.Style);
+			__main_cmdgamerleft.AddEvents();
+			__main_desktop.Controls.Add(__main_cmdgamerleft);
+			htControls.Add("__main_cmdgamerleft", __main_cmdgamerleft);
+			// Paging row at the bottom: Prev spans 10 to 87, lblgames spans 90 to 145, and Next
+			// spans 155 to 232, all near 315.
+			__main_cmdprev = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdprev.name = "__main_cmdprev";
+			__main_cmdprev.Left = 10;
+			__main_cmdprev.Top = 315;
+			__main_cmdprev.Width = 77;
+			__main_cmdprev.Height = 24;
+			// The "5" in the button text is fixed here. Changing the page size leaves this text
+			// and Next's text unchanged.
+			__main_cmdprev.Text = "Prev 5";
+			__main_cmdprev.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdprev.ForeColor = System.Drawing.Color.FromArgb(-14145496);
+			__main_cmdprev.imageMode = "cCenterImage";
+			__main_cmdprev.Transparent = true;
+			__main_cmdprev.Enabled = true;
+			__main_cmdprev.Visible = true;
+			__main_cmdprev.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdprev.Font = new System.Drawing.Font(__main_cmdprev.Font.Name, 8f, __main_cmdprev.Font.Style);
+			__main_cmdprev.AddEvents();
+			__main_desktop.Controls.Add(__main_cmdprev);
+			htControls.Add("__main_cmdprev", __main_cmdprev);
+			__main_cmdnext = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdnext.name = "__main_cmdnext";
+			__main_cmdnext.Left = 155;
+			__main_cmdnext.Top = 315;
+			__main_cmdnext.Width = 77;
+			__main_cmdnext.Height = 24;
+			__main_cmdnext.Text = "Next 5";
+			__main_cmdnext.BackColor = System.Drawing.Color.FromArgb(-2830136);
+			__main_cmdnext.ForeColor = System.Drawing.Color.FromArgb(-14145496);
+			__main_cmdnext.imageMode = "cCenterImage";
+			__main_cmdnext.Transparent = true;
+			__main_cmdnext.Enabled = true;
+			__main_cmdnext.Visible = true;
+			__main_cmdnext.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdnext.Font = new System.Drawing.Font(__main_cmdnext.Font.Name, 8f, __main_cmdnext.Font.Style);
+			__main_cmdnext.AddEvents();
+			__main_desktop.Controls.Add(__main_cmdnext);
+			htControls.Add("__main_cmdnext", __main_cmdnext);
+			// 32x32 tile stretched to fit, at the left of the 40-px gamer band (42 to 82).
+			__main_pictile = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_pictile.name = "__main_pictile";
+			__main_pictile.Left = 5;
+			__main_pictile.Top = 45;
+			__main_pictile.Width = 32;
+			__main_pictile.Height = 32;
+			__main_pictile.BackColor = System.Drawing.Color.FromArgb(-657956);
+			__main_pictile.Enabled = true;
+			__main_pictile.Visible = true;
+			__main_pictile.MyImageMode = "cStretchImage";
+			__main_pictile.AddEvents();
+			__main_desktop.Controls.Add(__main_pictile);
+			htControls.Add("__main_pictile", __main_pictile);
+			// Score and zone labels overlap on purpose: zone covers 45 to 65 and score starts at
+			// 60. Both share the band's back color so the overlap doesn't show as a seam.
+			__main_lblscore = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblscore.name = "__main_lblscore";
+			__main_lblscore.Left = 40;
+			__main_lblscore.Top = 60;
+			__main_lblscore.Width = 85;
+			__main_lblscore.Height = 18;
+			__main_lblscore.Text = "lblScore";
+			__main_lblscore.BackColor = System.Drawing.Color.FromArgb(-9539986);
+			__main_lblscore.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblscore.Enabled = true;
+			__main_lblscore.Visible = true;
+			__main_lblscore.Transparent = false;
+			__main_lblscore.Font = new System.Drawing.Font(__main_lblscore.Font.Name, 8f, __main_lblscore.Font.Style);
+			__main_desktop.Controls.Add(__main_lblscore);
+			htControls.Add("__main_lblscore", __main_lblscore);
+			// 65x10 reputation strip stretched to fit. It spans 160 to 225 and lies on top of the
+			// zone label's span (40 to 235).
+			__main_picreputation = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_picreputation.name = "__main_picreputation";
+			__main_picreputation.Left = 160;
+			__main_picreputation.Top = 47;
+			__main_picreputation.Width = 65;
+			__main_picreputation.Height = 10;
+			__main_picreputation.BackColor = System.Drawing.Color.FromArgb(-9539986);
+			__main_picreputation.Enabled = true;
+			__main_picreputation.Visible = true;
+			__main_picreputation.MyImageMode = "cStretchImage";
+			__main_picreputation.AddEvents();
+			__main_desktop.Controls.Add(__main_picreputation);
+			htControls.Add("__main_picreputation", __main_picreputation);
+			__main_lblzone = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblzone.name = "__main_lblzone";
+			__main_lblzone.Left = 40;
+			__main_lblzone.Top = 45;
+			__main_lblzone.Width = 195;
+			__main_lblzone.Height = 20;
+			__main_lblzone.Text = "lblZone";
+			__main_lblzone.BackColor = System.Drawing.Color.FromArgb(-9539986);
+			__main_lblzone.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblzone.Enabled = true;
+			__main_lblzone.Visible = true;
+			__main_lblzone.Transparent = false;
+			__main_lblzone.Font = new System.Drawing.Font(__main_lblzone.Font.Name, 8f, __main_lblzone.Font.Style);
+			__main_desktop.Controls.Add(__main_lblzone);
+			htControls.Add("__main_lblzone", __main_lblzone);
+			// The gamer band is added after the tile, score, reputation and zone controls, so it
+			// stays behind all four. Moving it earlier would cover them.
+			__main_gamerback = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_gamerback.name = "__main_gamerback";
+			__main_gamerback.Left = 0;
+			__main_gamerback.Top = 42;
+			__main_gamerback.Width = 240;
+			__main_gamerback.Height = 40;
+			__main_gamerback.BackColor = System.Drawing.Color.FromArgb(-9539986);
+			__main_gamerback.Enabled = true;
+			__main_gamerback.Visible = true;
+			__main_gamerback.MyImageMode = "cCenterImage";
+			__main_gamerback.MyBitmap = this.Other.GetBitmapFromResource("b4p.gamerback.jpg");
+			__main_gamerback.AddEvents();
+			__main_desktop.Controls.Add(__main_gamerback);
+			htControls.Add("__main_gamerback", __main_gamerback);
+			// Holds the page text between the Prev and Next buttons. It is empty until set.
+			__main_lblgames = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblgames.name = "__main_lblgames";
+			__main_lblgames.Left = 90;
+			__main_lblgames.Top = 317;
+			__main_lblgames.Width = 55;
+			__main_lblgames.Height = 25;
+			__main_lblgames.Text = "";
+			__main_lblgames.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblgames.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_lblgames.Enabled = true;
+			__main_lblgames.Visible = true;
+			__main_lblgames.Transparent = false;
+			__main_lblgames.Font = new System.Drawing.Font(__main_lblgames.Font.Name, 9f, __main_lblgames.Font.Style);
+			__main_desktop.Controls.Add(__main_lblgames);
+			htControls.Add("__main_lblgames", __main_lblgames);
+			// Added last on this panel, so the top bar is behind the name and arrow buttons.
+			__main_topback = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_topback.name = "__main_topback";
+			__main_topback.Left = 0;
+			__main_topback.Top = 0;
+			__main_topback.Width = 240;
+			__main_topback.Height = 42;
+			__main_topback.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_topback.Enabled = true;
+			__main_topback.Visible = true;
+			__main_topback.MyImageMode = "cCenterImage";
+			__main_topback.AddEvents();
+			__main_desktop.Controls.Add(__main_topback);
+			htControls.Add("__main_topback", __main_topback);
+			// frmgames menu bar: About, and a Page menu holding Next and Previous.
+			__main_mnuabout = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnuabout.name = "__main_mnuabout";
+			__main_mnuabout.Text = "About";
+			__main_mnuabout.Enabled = true;
+			__main_mnuabout.Checked = false;
+			__main_mnuabout.AddToObject("__main_frmgames");
+			__main_mnuabout.AddEvents();
+			htControls.Add("__main_mnuabout", __main_mnuabout);
+			__main_mnupage = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnupage.name = "__main_mnupage";
+			__main_mnupage.Text = "Page";
+			__main_mnupage.Enabled = true;
+			__main_mnupage.Checked = false;
+			__main_mnupage.AddToObject("__main_frmgames");
+			__main_mnupage.AddEvents();
+			htControls.Add("__main_mnupage", __main_mnupage);
+			// Attached to its parent menu by name string. The string must equal the parent's name
+			// field exactly, and the parent is created and registered just above.
+			__main_mnunext = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnunext.name = "__main_mnunext";
+			__main_mnunext.Text = "Next";
+			__main_mnunext.Enabled = true;
+			__main_mnunext.Checked = false;
+			__main_mnunext.AddToObject("__main_mnupage");
+			__main_mnunext.AddEvents();
+			htControls.Add("__main_mnunext", __main_mnunext);
+			__main_mnuprev = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnuprev.name = "__main_mnuprev";
+			__main_mnuprev.Text = "Previous";
+			__main_mnuprev.Enabled = true;
+			__main_mnuprev.Checked = false;
+			__main_mnuprev.AddToObject("__main_mnupage");
+			__main_mnuprev.AddEvents();
+			htControls.Add("__main_mnuprev", __main_mnuprev);
+			// frmmain has a separator line added to the form itself, plus its own panel desktop2.
+			__main_frmmain = new Telnorel.EnhancedControls.CEnhancedForm(this);
+			__main_frmmain.name = "__main_frmmain";
+			__main_frmmain.Text = "WM Live";
+			__main_frmmain.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_frmmain.graphics.FillRectangle(new System.Drawing.SolidBrush(__main_frmmain.BackColor), 0, 0, __main_frmmain.Width, __main_frmmain.Height);
+			__main_frmmain.AddEvents();
+			htControls.Add("__main_frmmain", __main_frmmain);
+			// Not a control, yet registered in the same htControls table as the controls, under
+			// "__main_cached".
+			__main_cached = new System.Collections.ArrayList();
+			htControls.Add("__main_cached", __main_cached);
+			// A 1-px line across the full 240 width at 270. It is added to the form before
+			// desktop2, so it stays in front of that panel.
+			__main_separator = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_separator.name = "__main_separator";
+			__main_separator.Left = 0;
+			__main_separator.Top = 270;
+			__main_separator.Width = 240;
+			__main_separator.Height = 1;
+			__main_separator.BackColor = System.Drawing.Color.FromArgb(-6908266);
+			__main_separator.Enabled = true;
+			__main_separator.Visible = true;
+			__main_separator.AddEvents();
+			__main_frmmain.Controls.Add(__main_separator);
+			htControls.Add("__main_separator", __main_separator);
+			__main_desktop2 = new Telnorel.EnhancedControls.CEnhancedPanel(this);
+			__main_desktop2.name = "__main_desktop2";
+			__main_desktop2.Left = 0;
+			__main_desktop2.Top = 0;
+			__main_desktop2.Width = 240;
+			__main_desktop2.Height = 350;
+			__main_desktop2.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_desktop2.Enabled = true;
+			__main_desktop2.Visible = true;
+			__main_desktop2.AddEvents();
+			__main_frmmain.Controls.Add(__main_desktop2);
+			htControls.Add("__main_desktop2", __main_desktop2);
+			// Starts at 170, exactly where the gamer card below (95 + 75 = 170) ends.
+			__main_lblstatus = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblstatus.name = "__main_lblstatus";
+			__main_lblstatus.Left = 120;
+			__main_lblstatus.Top = 170;
+			__main_lblstatus.Width = 110;
+			__main_lblstatus.Height = 55;
+			__main_lblstatus.Text = "";
+			__main_lblstatus.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblstatus.ForeColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lblstatus.Enabled = true;
+			__main_lblstatus.Visible = true;
+			__main_lblstatus.Transparent = false;
+			__main_lblstatus.Font = new System.Drawing.Font(__main_lblstatus.Font.Name, 7f, __main_lblstatus.Font.Style);
+			__main_desktop2.Controls.Add(__main_lblstatus);
+			htControls.Add("__main_lblstatus", __main_lblstatus);
+			// Created disabled with a 50 ms interval, like timer2. It only ticks once enabled.
+			__main_timer1 = new Telnorel.EnhancedControls.CEnhancedTimer(this);
+			__main_timer1.name = "__main_timer1";
+			__main_timer1.Enabled = false;
+			__main_timer1.Interval = 50;
+			__main_timer1.AddEvents();
+			htControls.Add("__main_timer1", __main_timer1);
+			// Stretched into 110x75, to the right of the avatar column. Its left edge at 120
+			// overlaps the avatar's right edge (125) by 5 px.
+			__main_picgamercard = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_picgamercard.name = "__main_picgamercard";
+			__main_picgamercard.Left = 120;
+			__main_picgamercard.Top = 95;
+			__main_picgamercard.Width = 110;
+			__main_picgamercard.Height = 75;
+			__main_picgamercard.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_picgamercard.Enabled = true;
+			__main_picgamercard.Visible = true;
+			__main_picgamercard.MyImageMode = "cStretchImage";
+			__main_picgamercard.AddEvents();
+			__main_desktop2.Controls.Add(__main_picgamercard);
+			htControls.Add("__main_picgamercard", __main_picgamercard);
+			__main_cmdgamerright2 = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerright2.name = "__main_cmdgamerright2";
+			__main_cmdgamerright2.Left = 200;
+			__main_cmdgamerright2.Top = 5;
+			__main_cmdgamerright2.Width = 30;
+			__main_cmdgamerright2.Height = 30;
+			__main_cmdgamerright2.Text = ">";
+			__main_cmdgamerright2.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_cmdgamerright2.ForeColor = System.Drawing.Color.FromArgb(-8323328);
+			__main_cmdgamerright2.imageMode = "cCenterImage";
+			__main_cmdgamerright2.Transparent = false;
+			__main_cmdgamerright2.Enabled = true;
+			__main_cmdgamerright2.Visible = true;
+			__main_cmdgamerright2.Font = new System.Drawing.Font(__main_cmdgamerright2.Font.Name, 15f, __main_cmdgamerright2.Font.Style);
+			__main_cmdgamerright2.AddEvents();
+			__main_desktop2.Controls.Add(__main_cmdgamerright2);
+			htControls.Add("__main_cmdgamerright2", __main_cmdgamerright2);
+			__main_cmdgamerleft2 = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamerleft2.name = "__main_cmdgamerleft2";
+			__main_cmdgamerleft2.Left = 5;
+			__main_cmdgamerleft2.Top = 5;
+			__main_cmdgamerleft2.Width = 30;
+			__main_cmdgamerleft2.Height = 30;
+			__main_cmdgamerleft2.Text = "<";
+			__main_cmdgamerleft2.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_cmdgamerleft2.ForeColor = System.Drawing.Color.FromArgb(-8323328);
+			__main_cmdgamerleft2.imageMode = "cCenterImage";
+			__main_cmdgamerleft2.Transparent = false;
+			__main_cmdgamerleft2.Enabled = true;
+			__main_cmdgamerleft2.Visible = true;
+			__main_cmdgamerleft2.Font = new System.Drawing.Font(__main_cmdgamerleft2.Font.Name, 15f, __main_cmdgamerleft2.Font.Style);
+			__main_cmdgamerleft2.AddEvents();
+			__main_desktop2.Controls.Add(__main_cmdgamerleft2);
+			htControls.Add("__main_cmdgamerleft2", __main_cmdgamerleft2);
+			__main_lblgamer2 = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lblgamer2.name = "__main_lblgamer2";
+			__main_lblgamer2.Left = 40;
+			__main_lblgamer2.Top = 10;
+			__main_lblgamer2.Width = 150;
+			__main_lblgamer2.Height = 25;
+			__main_lblgamer2.Text = "";
+			__main_lblgamer2.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_lblgamer2.ForeColor = System.Drawing.Color.FromArgb(-1);
+			__main_lblgamer2.Enabled = true;
+			__main_lblgamer2.Visible = true;
+			__main_lblgamer2.Transparent = false;
+			__main_lblgamer2.Font = new System.Drawing.Font(__main_lblgamer2.Font.Name, 12f, __main_lblgamer2.Font.Style);
+			__main_desktop2.Controls.Add(__main_lblgamer2);
+			htControls.Add("__main_lblgamer2", __main_lblgamer2);
+			// Sits just below the separator at 270 and above the Update and Gamers buttons at 305.
+			__main_lbllastupdated = new Telnorel.EnhancedControls.CEnhancedLabel(this);
+			__main_lbllastupdated.name = "__main_lbllastupdated";
+			__main_lbllastupdated.Left = 4;
+			__main_lbllastupdated.Top = 278;
+			__main_lbllastupdated.Width = 225;
+			__main_lbllastupdated.Height = 18;
+			__main_lbllastupdated.Text = "Updated:";
+			__main_lbllastupdated.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_lbllastupdated.ForeColor = System.Drawing.Color.FromArgb(-16777216);
+			__main_lbllastupdated.Enabled = true;
+			__main_lbllastupdated.Visible = true;
+			__main_lbllastupdated.Transparent = false;
+			__main_lbllastupdated.Font = new System.Drawing.Font(__main_lbllastupdated.Font.Name, 8f, __main_lbllastupdated.Font.Style);
+			__main_desktop2.Controls.Add(__main_lbllastupdated);
+			htControls.Add("__main_lbllastupdated", __main_lbllastupdated);
+			// Update (10 to 87) and Gamers (155 to 232) share the row at 305. Each is 24 high and
+			// ends at 329, inside the 350-px panel.
+			__main_cmdgamers = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgamers.name = "__main_cmdgamers";
+			__main_cmdgamers.Left = 155;
+			__main_cmdgamers.Top = 305;
+			__main_cmdgamers.Width = 77;
+			__main_cmdgamers.Height = 24;
+			__main_cmdgamers.Text = "Gamers";
+			__main_cmdgamers.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_cmdgamers.ForeColor = System.Drawing.Color.FromArgb(-14145496);
+			__main_cmdgamers.imageMode = "cCenterImage";
+			__main_cmdgamers.Transparent = true;
+			__main_cmdgamers.Enabled = true;
+			__main_cmdgamers.Visible = true;
+			__main_cmdgamers.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdgamers.Font = new System.Drawing.Font(__main_cmdgamers.Font.Name, 8f, __main_cmdgamers.Font.Style);
+			__main_cmdgamers.AddEvents();
+			__main_desktop2.Controls.Add(__main_cmdgamers);
+			htControls.Add("__main_cmdgamers", __main_cmdgamers);
+			__main_cmdupdate = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdupdate.name = "__main_cmdupdate";
+			__main_cmdupdate.Left = 10;
+			__main_cmdupdate.Top = 305;
+			__main_cmdupdate.Width = 77;
+			__main_cmdupdate.Height = 24;
+			__main_cmdupdate.Text = "Update";
+			__main_cmdupdate.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_cmdupdate.ForeColor = System.Drawing.Color.FromArgb(-14145496);
+			__main_cmdupdate.imageMode = "cCenterImage";
+			__main_cmdupdate.Transparent = true;
+			__main_cmdupdate.Enabled = true;
+			__main_cmdupdate.Visible = true;
+			__main_cmdupdate.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdupdate.Font = new System.Drawing.Font(__main_cmdupdate.Font.Name, 8f, __main_cmdupdate.Font.Style);
+			__main_cmdupdate.AddEvents();
+			__main_desktop2.Controls.Add(__main_cmdupdate);
+			htControls.Add("__main_cmdupdate", __main_cmdupdate);
+			// The Games button's bottom (235 + 24 = 259) stays above the separator at 270.
+			__main_cmdgames = new Telnorel.EnhancedControls.CEnhancedImageButton(this);
+			__main_cmdgames.name = "__main_cmdgames";
+			__main_cmdgames.Left = 155;
+			__main_cmdgames.Top = 235;
+			__main_cmdgames.Width = 77;
+			__main_cmdgames.Height = 24;
+			__main_cmdgames.Text = "Games";
+			__main_cmdgames.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_cmdgames.ForeColor = System.Drawing.Color.FromArgb(-14145496);
+			__main_cmdgames.imageMode = "cCenterImage";
+			__main_cmdgames.Transparent = true;
+			__main_cmdgames.Enabled = true;
+			__main_cmdgames.Visible = true;
+			__main_cmdgames.MyBitmap = this.Other.GetBitmapFromResource("b4p.btn_back.jpg");
+			__main_cmdgames.Font = new System.Drawing.Font(__main_cmdgames.Font.Name, 8f, __main_cmdgames.Font.Style);
+			__main_cmdgames.AddEvents();
+			__main_desktop2.Controls.Add(__main_cmdgames);
+			htControls.Add("__main_cmdgames", __main_cmdgames);
+			// Added before the avatar, so this 42-px bar is in front of it.
+			__main_topback2 = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_topback2.name = "__main_topback2";
+			__main_topback2.Left = 0;
+			__main_topback2.Top = 0;
+			__main_topback2.Width = 240;
+			__main_topback2.Height = 42;
+			__main_topback2.BackColor = System.Drawing.Color.FromArgb(-13487566);
+			__main_topback2.Enabled = true;
+			__main_topback2.Visible = true;
+			__main_topback2.MyImageMode = "cCenterImage";
+			__main_topback2.AddEvents();
+			__main_desktop2.Controls.Add(__main_topback2);
+			htControls.Add("__main_topback2", __main_topback2);
+			// 125x250 avatar stretched to fit, a 1:2 shape. It starts at 14 and is added last on
+			// desktop2, so it sits behind every overlapping control. The title bar hides its top
+			// 28 px (14 to 42), and the gamer card covers its right 5 px.
+			__main_picavatar = new Telnorel.EnhancedControls.CEnhancedImage(this);
+			__main_picavatar.name = "__main_picavatar";
+			__main_picavatar.Left = 0;
+			__main_picavatar.Top = 14;
+			__main_picavatar.Width = 125;
+			__main_picavatar.Height = 250;
+			__main_picavatar.BackColor = System.Drawing.Color.FromArgb(-1);
+			__main_picavatar.Enabled = true;
+			__main_picavatar.Visible = true;
+			__main_picavatar.MyImageMode = "cStretchImage";
+			__main_picavatar.AddEvents();
+			__main_desktop2.Controls.Add(__main_picavatar);
+			htControls.Add("__main_picavatar", __main_picavatar);
+			// frmmain menu bar: Options (Update All, Settings, About) and a top-level Gamers item.
+			__main_mnuoptions2 = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnuoptions2.name = "__main_mnuoptions2";
+			__main_mnuoptions2.Text = "Options";
+			__main_mnuoptions2.Enabled = true;
+			__main_mnuoptions2.Checked = false;
+			__main_mnuoptions2.AddToObject("__main_frmmain");
+			__main_mnuoptions2.AddEvents();
+			htControls.Add("__main_mnuoptions2", __main_mnuoptions2);
+			__main_mnuupdateall2 = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnuupdateall2.name = "__main_mnuupdateall2";
+			__main_mnuupdateall2.Text = "Update All";
+			__main_mnuupdateall2.Enabled = true;
+			__main_mnuupdateall2.Checked = false;
+			__main_mnuupdateall2.AddToObject("__main_mnuoptions2");
+			__main_mnuupdateall2.AddEvents();
+			htControls.Add("__main_mnuupdateall2", __main_mnuupdateall2);
+			__main_mnusettings2 = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnusettings2.name = "__main_mnusettings2";
+			__main_mnusettings2.Text = "Settings";
+			__main_mnusettings2.Enabled = true;
+			__main_mnusettings2.Checked = false;
+			__main_mnusettings2.AddToObject("__main_mnuoptions2");
+			__main_mnusettings2.AddEvents();
+			htControls.Add("__main_mnusettings2", __main_mnusettings2);
+			__main_mnuabout2 = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnuabout2.name = "__main_mnuabout2";
+			__main_mnuabout2.Text = "About";
+			__main_mnuabout2.Enabled = true;
+			__main_mnuabout2.Checked = false;
+			__main_mnuabout2.AddToObject("__main_mnuoptions2");
+			__main_mnuabout2.AddEvents();
+			htControls.Add("__main_mnuabout2", __main_mnuabout2);
+			// Gamers is attached straight to frmmain, beside Options rather than inside it.
+			__main_mnugamers = new Telnorel.EnhancedControls.CEnhancedMenu(this);
+			__main_mnugamers.name = "__main_mnugamers";
+			__main_mnugamers.Text = "Gamers";
+			__main_mnugamers.Enabled = true;
+			__main_mnugamers.Checked = false;
+			__main_mnugamers.AddToObject("__main_frmmain");
+			__main_mnugamers.AddEvents();
+			htControls.Add("__main_mnugamers", __main_mnugamers);
+		}
+	}
+}

@@ -1,0 +1,177 @@
+using System.Windows.Forms;
+using System.Data;
+using System;
+using Microsoft.WindowsCE.Forms;
+using System.IO;
+using System.Collections.Generic;
+using HTTP;
+namespace Telnorel {
+	public partial class b4p{
+		/// <summary>
+		/// Failures are handled by re-entry. The catch saves the locals and the step number, then
+		/// calls this method again. That second call skips the download and runs the "can't
+		/// download" branch instead.
+		/// </summary>
+		private string __main_updategamer (string var__main_silent){
+			 string varJret ;
+			string _old__main_liveinfogamer = "";
+			string _old__main_buffer = "";
+			int _nsp_updategamer = 0;
+			bool _resume_updategamer = false;
+			try{				
+				if(err__main_updategamer > 0){
+					// The slot order must match the array built in the catch: [0] is the read
+					// count and [1] is the tile URL.
+					_old__main_buffer = ((string[])localVars)[1];
+					_old__main_liveinfogamer = ((string[])localVars)[0];
+					// The flag is cleared before resuming, so a fresh call starts a normal
+					// download again.
+					if(err__main_updategamer == 1){					
+						err__main_updategamer=0;							
+						_resume_updategamer = true;
+					}			
+				}
+				if(!_resume_updategamer){
+					Cursor.Current = bool.Parse("true".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
+					// From here on, any exception is reported as a connection problem instead of
+					// going through ShowError.
+					_nsp_updategamer = 1;
+					// Each holder's old object is removed from the name map before it is replaced,
+					// so stale objects do not keep their entries.
+					if(htControls[("__main_response")] != null)
+						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_response")]);
+					__main_response = new HTTP.WebResponse();
+					htControls[("__main_response")] = __main_response;
+					CEnhancedObject.htShemotAzamim[__main_response] = "__main_response";
+					if(htControls[("__main_request")] != null)
+						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_request")]);
+					__main_request = new HTTP.WebRequest("http://gamercard.example/basicfeed.php?g="+var__main_gamertag);
+					htControls[("__main_request")] = __main_request;
+					CEnhancedObject.htShemotAzamim[__main_request] = "__main_request";
+					((HTTP.WebResponse)htControls[("__main_response")]).Value=__main_request.GetResponse();
+					if(htControls[("__main_reader")] != null)
+						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_reader")]);
+					__main_reader = new BinaryFile.BinaryFile(((HTTP.WebResponse)htControls[("__main_response")]).GetStream(),bool.Parse("true".ToLower(cul)));
+					htControls[("__main_reader")] = __main_reader;
+					CEnhancedObject.htShemotAzamim[__main_reader] = "__main_reader";
+					// The body is first written to a plain temporary file. Only the encrypted copy
+					// is kept as the cache.
+					htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul)+"_tmp.txt"),FileMode.OpenOrCreate,FileAccess.ReadWrite));
+					if(htControls[("__main_writer")] != null)
+						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_writer")]);
+					__main_writer = new BinaryFile.BinaryFile(((Stream)htStreams[("_main_c1")]),bool.Parse("false".ToLower(cul)));
+					htControls[("__main_writer")] = __main_writer;
+					CEnhancedObject.htShemotAzamim[__main_writer] = "__main_writer";
+					var__main_buffer=new byte[4096];
+					// ReadBytes returns the number of bytes read, kept here as a string. A count
+					// of 0 ends the loop.
+					_old__main_liveinfogamer =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes((byte[])var__main_buffer,4096)),cul);
+					// Only the bytes actually read are written. A short final read of, say, 1200
+					// bytes writes 1200 and not the whole 4096-byte buffer.
+					while((_old__main_liveinfogamer == "" ? 0d : double.Parse(_old__main_liveinfogamer,cul)) > 0){
+						((BinaryFile.BinaryFile)htControls[("__main_writer")]).WriteBytes((byte[])var__main_buffer,0,(int)(_old__main_liveinfogamer == "" ? 0d : double.Parse(_old__main_liveinfogamer,cul)));
+						_old__main_liveinfogamer =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes((byte[])var__main_buffer,4096)),cul);
+					}
+					// The temporary file must be closed before __main_encryptfile reads it and
+					// before it is deleted.
+					if(htStreams.Contains("_main_c1")){
+						((IStream)htStreams[("_main_c1")]).Close();
+						htStreams.Remove("_main_c1");
+						GC.Collect();
+					}
+					((HTTP.WebResponse)htControls[("__main_response")]).Close();
+					__main_encryptfile(b4pdir+ "\\cache\\"+var__main_gamertag.ToLower(cul) + "_tmp.txt",b4pdir+ "\\cache\\"+var__main_gamertag.ToLower(cul) + ".txt");
+					if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul) + "_tmp.txt")).ToString(cul).ToLower(cul) == "true")
+						System.IO.File.Delete(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul) + "_tmp.txt"));
+					// When silent is "true", only the cache file is refreshed. There are no
+					// images, no message and no display.
+					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
+						__main_loadgamer();
+						__main_savepicfromweb("http://avatar.xboxlive.com/avatar/"+var__main_gamertag.Replace(" ", "%20")+"/avatar-body.png",var__main_gamertag.ToLower(cul) + "_av.png");
+						__main_savepicfromweb("http://gamercard.example/classic/"+var__main_gamertag.Replace(" ", "%20")+".jpg",var__main_gamertag.ToLower(cul) + "_gc.png");
+						// Element 1 of var__main_liveinfogamer is used as the tile image URL. A
+						// null value becomes an empty string.
+						_old__main_buffer =((string[])var__main_liveinfogamer)[1];
+						__main_savepicfromweb(_old__main_buffer == null ? "" : _old__main_buffer,var__main_gamertag.ToLower(cul) + "_tile.png");
+						Convert.ToString(MessageBox.Show(var__main_gamertag+" was updated succesfully.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1),cul);
+						__main_showgamer();
+					}
+					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
+					varJret="";
+				}
+				else{
+					((HTTP.WebResponse)htControls[("__main_response")]).Close();
+					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
+					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
+						Convert.ToString(MessageBox.Show("Can't download data. Please check your Internet connection and try again.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1),cul);
+					}
+					varJret="";
+				}
+			}
+			catch(Exception _e){
+				if(_nsp_updategamer > 0){
+					lastError = _e;
+					err__main_updategamer = _nsp_updategamer;
+					localVars = new string[] {_old__main_liveinfogamer,_old__main_buffer};
+					varJret = Convert.ToString(__main_updategamer(var__main_silent),cul);
+				}
+				else{
+					ShowError(_e,"__main_updategamer");
+					varJret="";
+				}
+			}
+			return varJret;
+		}
+		/// <summary>
+		/// Returns dt2 minus dt1 in the chosen unit as a string, so the result is negative when dt2
+		/// is earlier. Any unit other than d, h, m or s returns "".
+		/// </summary>
+		private string __main_datediff (string var__main_units, string var__main_dt1, string var__main_dt2){
+			 string varJret ;
+			string _ms1;
+			string _ms2;
+			try{
+				if(LCompareEqual(var__main_units,"d")){
+					// This gives the format "MM/dd/yyyy".
+					dateFormat = "mm/dd/yyyy".ToLower(cul).Replace("m","M");
+					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,dateFormat),cul);
+					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,dateFormat),cul);
+					// The parsed values are in 100 ns ticks, and a day is 86400 s × 1E7 = 8.64E+11
+					// ticks. For example, 01/01/2020 to 01/03/2020 gives 2.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 8.64E+11),cul);
+				}
+				else if(LCompareEqual(var__main_units,"h")){
+					// With "HH:mm", any seconds in the input are not part of the format, so
+					// differences are whole minutes.
+					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
+					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
+					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
+					// An hour is 3600 × 1E7 = 3.6E10 ticks. For example, 09:00 to 10:30 gives 1.5.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 3.6E10),cul);
+				}
+				else if(LCompareEqual(var__main_units,"m")){
+					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
+					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
+					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
+					// A minute is 60 × 1E7 = 6E8 ticks.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 6E8),cul);
+				}
+				else if(LCompareEqual(var__main_units,"s")){
+					timeFormat = "HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
+					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
+					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
+					// A second is 1E7 ticks.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 1E7),cul);
+				}
+				else{
+					varJret="";
+				}
+			}
+			catch(Exception _e){
+				ShowError(_e,"__main_datediff");
+				varJret="";
+			}
+			return varJret;
+		}
+	}
+}
