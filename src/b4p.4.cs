@@ -149,7 +149,8 @@ namespace Telnorel
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercFore" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
                 }
-                if (LCompareEqual(var__main_gsh, ("s")))
+                // A row whose game entry is empty stays hidden, as setgameinfo left it.
+                if (LCompareEqual(var__main_gsh, ("s")) && !string.IsNullOrEmpty(((string[])var__main_liveinfogames)[(int)(((var__main_page == "" ? 0d : double.Parse(var__main_page, cul)) - 1d) * 5d + double.Parse(var__main_gshnum, cul))]))
                 {
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
