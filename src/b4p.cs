@@ -1,12 +1,87 @@
 using System.Windows.Forms;
 using System.Data;
 using System;
-using Microsoft.WindowsCE.Forms;
 using System.IO;
 using System.Collections.Generic;
 using HTTP;
 namespace Telnorel {
 	public partial class b4p{
+		public delegate string del0();
+		public delegate string del1(string var1);
+		public delegate string del2(string var1, string var2);
+		public delegate string del3(string var1, string var2, string var3);
+		public System.Collections.Hashtable htControls = new System.Collections.Hashtable();
+		public System.Collections.Hashtable htSubs = new System.Collections.Hashtable();
+		public System.Collections.Hashtable htStreams = new System.Collections.Hashtable();
+		public System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
+		public string b4pdir = Path.GetDirectoryName(typeof(b4p).Assembly.Location);
+		public string dateFormat = "MM/dd/yyyy";
+		public string timeFormat = "HH:mm";
+		public double fixX = 1, fixY = 1, scaleX = 1, scaleY = 1;
+		public Form mainForm;
+		public Telnorel.Other Other;
+		public string[] localVars = new string[0];
+		public Exception lastError;
+		public int err__main_updategamer, err__main_savepicfromweb, err__main_deleteit;
+		public Common.Crypto __main_crypto;
+		public System.Hardware __main_hw;
+		public FormLib.FormLib __main_flb, __main_flb2, __main_flb3, __main_flb4, __main_flb5;
+		public Door.Object __main_dobj;
+		public HTTP.WebRequest __main_request;
+		public HTTP.WebResponse __main_response;
+		public BinaryFile.BinaryFile __main_reader, __main_writer;
+		public System.Collections.ArrayList __main_cached;
+		public Telnorel.EnhancedControls.CEnhancedForm __main_frmgamers, __main_frmhelp, __main_frmsettings, __main_frmgames, __main_frmmain;
+		public Telnorel.EnhancedControls.CEnhancedPanel __main_desktop, __main_desktop2, __main_desktop3, __main_desktop4, __main_desktop5, __main_separator;
+		public Telnorel.EnhancedControls.CEnhancedImageButton __main_cmdgamerdown, __main_cmdgamerup, __main_cmdgameradd, __main_cmdgamerdelete, __main_cmdclearcache, __main_cmdgamerright, __main_cmdgamerleft, __main_cmdprev, __main_cmdnext, __main_cmdgamerright2, __main_cmdgamerleft2, __main_cmdgamers, __main_cmdupdate, __main_cmdgames;
+		public Telnorel.EnhancedControls.CEnhancedTextBox __main_txtgameradd;
+		public Telnorel.EnhancedControls.CEnhancedListBox __main_listgamers;
+		public Telnorel.EnhancedControls.CEnhancedLabel __main_lbltitle3, __main_lblhelp, __main_lbltitle4, __main_lblcache, __main_lblcachehelp, __main_lbltitle5, __main_lblgamer, __main_lblscore, __main_lblzone, __main_lblgames, __main_lblstatus, __main_lblgamer2, __main_lbllastupdated;
+		public Telnorel.EnhancedControls.CEnhancedImage __main_topback, __main_topback2, __main_topback3, __main_topback4, __main_topback5, __main_pictile, __main_picreputation, __main_gamerback, __main_picgamercard, __main_picavatar;
+		public Telnorel.EnhancedControls.CEnhancedTimer __main_timer1, __main_timer2;
+		public Telnorel.EnhancedControls.CEnhancedMenu __main_mnuabout, __main_mnupage, __main_mnunext, __main_mnuprev, __main_mnuoptions2, __main_mnuupdateall2, __main_mnusettings2, __main_mnuabout2, __main_mnugamers;
+		public string var__main_gamertag = "", var__main_curgamer = "0", var__main_totgamers = "0", var__main_page = "1", var__main_maxpages = "0", var__main_numgames = "0";
+		public string var__main_token = "", var__main_gsh = "", var__main_gshnum = "0", var__main_slidewhere = "", var__main_cachedpic = "";
+		public string var__main_offset1 = "", var__main_offset2 = "", var__main_ctop = "", var__main_cleft = "", var__main_cright = "";
+		public string var__main_passphrase = "gamercard cache";
+		public string[] var__main_gamers = new string[100];
+		public string[] var__main_liveinfogamer = new string[] {"", "", "", "", "", "", ""};
+		public string[] var__main_liveinfogames = new string[] {""};
+		public string[] var__main_gameinfo = new string[0];
+		public byte[] var__main_secret = new byte[0], var__main_data = new byte[0], var__main_temp = new byte[0], var__main_buffer = new byte[0];
+		/// <summary>
+		/// Sets the runtime state, builds the forms and runs app_start.
+		/// </summary>
+		public b4p(){
+			Other = new Telnorel.Other(this);
+			CEnhancedObject.program = this;
+			CEnhancedObject.htShemotAzamim.Clear();
+			initialize();
+			__main_app_start();
+		}
+		[STAThread]
+		static void Main(){
+			b4p program = new b4p();
+			Application.Run(program.mainForm);
+		}
+		public void ShowError(Exception e, string subName){
+			MessageBox.Show("Error in sub " + subName + ": " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+		}
+		/// <summary>
+		/// Equal as numbers when both sides are numbers, else as strings.
+		/// </summary>
+		public bool LCompareEqual(string left, string right){
+			double leftNumber, rightNumber;
+			if(double.TryParse(left, System.Globalization.NumberStyles.Float, cul, out leftNumber) && double.TryParse(right, System.Globalization.NumberStyles.Float, cul, out rightNumber))
+				return leftNumber == rightNumber;
+			return left == right;
+		}
+		public bool RCompareEqual(string left, string right){
+			return LCompareEqual(left, right);
+		}
+		public void CloseProgram(){
+			Application.Exit();
+		}
 		/// <summary>
 		/// Failures are handled by re-entry. The catch saves the locals and the step number, then
 		/// calls this method again. That second call skips the download and runs the "can't
