@@ -84,7 +84,7 @@ namespace Telnorel.Tests
 		public static void Feed(string tag, DateTime updated, params string[] games)
 		{
 			string gamer = tag + "|http://gamercard.example/tiles/" + tag + ".png|4|12345|Pro|" + updated.ToString("yyyy-MM-dd HH:mm:ss") + "|Online";
-			Serve("gamercard.example/basicfeed.php?g=" + tag, string.Join("\n", new[] { gamer }) + "\n" + string.Join("\n", games));
+			Serve("gamercard.example/basicfeed.php?g=" + tag, gamer + "\n" + string.Join("\n", games));
 		}
 
 		public static void Serve(string path, string text)

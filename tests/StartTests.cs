@@ -34,14 +34,15 @@ namespace Telnorel.Tests
 		[Fact]
 		public void StatusShowsOnlyWhileTheDataIsAtMost14MinutesOld()
 		{
-			Program.Feed("Fresh", DateTime.Now);
+			DateTime fresh = DateTime.Now;
+			Program.Feed("Fresh", fresh);
 			Program.Feed("Stale", DateTime.Now.AddMinutes(-20));
 			using (Program program = new Program("Fresh", "Stale"))
 			{
 				program.Click("cmdUpdate");
 				Assert.Equal("Online", program.Text("lblStatus"));
 				Assert.True(program.Get<Label>("lblStatus").Visible);
-				Assert.Equal("Updated: " + DateTime.Now.DayOfWeek + " " + DateTime.Now.ToString("MM/dd/yyyy HH:mm"), program.Text("lblLastUpdated"));
+				Assert.Equal("Updated: " + fresh.DayOfWeek + " " + fresh.ToString("MM/dd/yyyy HH:mm"), program.Text("lblLastUpdated"));
 				program.Click("cmdGamerRight2");
 				program.Click("cmdUpdate");
 				Assert.False(program.Get<Label>("lblStatus").Visible);
