@@ -48,11 +48,12 @@ namespace Telnorel
 						GC.Collect();
 					}
 					File.Delete(Path.Combine(b4pdir, feedName + "_tmp.txt"));
+					int pages = (int)Math.Ceiling(games.Count / 5d);
 					var__main_numgames = games.Count.ToString(cul);
-					var__main_maxpages = Math.Ceiling(games.Count / 5d).ToString(cul);
+					var__main_maxpages = pages.ToString(cul);
 					// setgameinfo reads index (page-1)*5+row, so the array runs to the end of the
 					// last page and the entries past the last game stay empty.
-					var__main_liveinfogames = new string[(int)(double.Parse(var__main_maxpages, cul) * 5) + 1];
+					var__main_liveinfogames = new string[pages * 5 + 1];
 					games.CopyTo((Array)var__main_liveinfogames, 1);
 				}
 				return "";
@@ -73,11 +74,12 @@ namespace Telnorel
 			try
 			{
 				picName = b4pdir + "\\cache\\" + __main_getfilename(var__main_url);
-				((EnhancedControls.CEnhancedImage)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))]).MyBitmap = this.Other.GetBitmapFromString("");
+				EnhancedControls.CEnhancedImage gamePic = (EnhancedControls.CEnhancedImage)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))];
+				gamePic.MyBitmap = this.Other.GetBitmapFromString("");
 				var__main_cachedpic = "false";
 				if ((File.Exists(Path.Combine(b4pdir, picName))).ToString(cul).ToLower(cul) == "true")
 				{
-					((EnhancedControls.CEnhancedImage)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))]).MyBitmap = this.Other.GetBitmapFromString(picName);
+					gamePic.MyBitmap = this.Other.GetBitmapFromString(picName);
 					var__main_cachedpic = "true";
 				}
 				return "";

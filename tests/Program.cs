@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -39,18 +40,12 @@ namespace Telnorel.Tests
 
 		void CloseMessageBoxes()
 		{
-			foreach (Form form in new List<Form>(Forms()))
+			foreach (Form form in new ArrayList(Application.OpenForms))
 				if (form.GetType().Name == "MessageBoxForm" && form.Visible)
 				{
 					Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
 					form.DialogResult = Answer;
 				}
-		}
-
-		static IEnumerable<Form> Forms()
-		{
-			foreach (Form form in Application.OpenForms)
-				yield return form;
 		}
 
 		public T Get<T>(string name)
@@ -104,15 +99,9 @@ namespace Telnorel.Tests
 		{
 			closer.Dispose();
 			App.htSubs.Clear();
-			foreach (object item in new List<object>(Values()))
+			foreach (object item in new ArrayList(App.htControls.Values))
 				if (item is IDisposable && !(item is Control && ((Control)item).Parent != null))
 					((IDisposable)item).Dispose();
-		}
-
-		IEnumerable<object> Values()
-		{
-			foreach (object item in App.htControls.Values)
-				yield return item;
 		}
 	}
 }
