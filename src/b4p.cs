@@ -62,7 +62,10 @@ namespace Telnorel {
 		[STAThread]
 		static void Main(){
 			b4p program = new b4p();
-			Application.Run(program.mainForm);
+			// The loop runs without showing mainForm again, so the form that app_start put in front stays there.
+			ApplicationContext context = new ApplicationContext();
+			program.mainForm.FormClosed += delegate { context.ExitThread(); };
+			Application.Run(context);
 		}
 		public void ShowError(Exception e, string subName){
 			MessageBox.Show("Error in sub " + subName + ": " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
