@@ -203,7 +203,7 @@ if(LCompareEqual(__1_name,@"txt")!=true){__main_deleteit(__main_cached[(int)((__
 
 // __main_checkcache is called again after deletion, so the label shows the size that remains, in
 // kB.
-__main_lblcache.Text = @"Cache size: "+ __main_checkcache() +" kB.";__1_result = @"";
+__main_lblcache.Text = @"Cache size: "+ __main_checkcache() +"kB.";__1_result = @"";
 } catch(Exception ee) { ShowError(ee, "__main_cmdclearcache_click");__1_result = @"";
 }
 return __1_result;}  }

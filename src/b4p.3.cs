@@ -232,7 +232,7 @@ namespace Telnorel
 			
 			try
 			{
-				__main_lblcache.Text = "Cache size: " + __main_checkcache() + " kB.";
+				__main_lblcache.Text = "Cache size: " + __main_checkcache() + "kB.";
 				__main_frmsettings.show();
 				return "";
 			}

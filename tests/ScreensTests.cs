@@ -16,10 +16,10 @@ namespace Telnorel.Tests
 				File.WriteAllBytes(Path.Combine(Program.Cache, "game.png"), new byte[4096]);
 				program.Menu("mnuSettings2");
 				Assert.True(program.Get<Form>("frmSettings").Visible);
-				Assert.Equal("Cache size: 7 kB.", program.Text("lblCache"));
+				Assert.Equal("Cache size: 7kB.", program.Text("lblCache"));
 				program.Click("cmdClearCache");
 				Assert.Equal(new[] { Path.Combine(Program.Cache, "cacher.txt") }, Directory.GetFiles(Program.Cache));
-				Assert.Equal("Cache size: 3 kB.", program.Text("lblCache"));
+				Assert.Equal("Cache size: 3kB.", program.Text("lblCache"));
 			}
 		}
 
