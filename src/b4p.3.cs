@@ -430,6 +430,8 @@ namespace Telnorel
 			}
 			catch (Exception Exception007)
 			{
+				if(htStreams.Contains("_main_c1")) { ((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); }
+				if(htStreams.Contains("_main_c2")) { ((IStream)htStreams["_main_c2"]).Close(); htStreams.Remove("_main_c2"); }
 				ShowError(Exception007, "__main_decryptfile");
 				return "";
 			}
@@ -706,8 +708,8 @@ namespace Telnorel
 		/// Downloads url into the cache folder under name, or under a name derived from url when
 		/// name is empty. Errors are not shown: any exception after errorItem is set records the
 		/// error and calls this method again, and that second call sees err__main_savepicfromweb ==
-		/// 1, clears it, closes the response and returns. Callers must therefore check whether the
-		/// cache file exists afterwards.
+		/// 1, clears it, closes and deletes a partly written cache file, closes the response and
+		/// returns. Callers must therefore check whether the cache file exists afterwards.
 		/// </summary>
 		private string __main_savepicfromweb(string var__main_url, string var__main_name)
 		{
@@ -724,6 +726,13 @@ namespace Telnorel
 					if(err__main_savepicfromweb == 1)
 					{
 						err__main_savepicfromweb = 0;
+						// A failure after the cache file was opened leaves it open and partial.
+						if(htStreams.Contains("_main_c1"))
+						{
+							((IStream)htStreams["_main_c1"]).Close();
+							htStreams.Remove("_main_c1");
+							File.Delete(Path.Combine(b4pdir, b4pdir + "\\cache\\" + var__main_name));
+						}
 						__main_response.Close();
 						return "";
 					}

@@ -353,15 +353,14 @@ namespace Telnorel
                     __main_writer.WriteBytes((byte[])var__main_secret);
                     chunk = __main_reader.ReadBytes((byte[])var__main_data, 32768).ToString(cul);
                 }
-                // Both streams are closed only on the success path; if anything above throws, the
-                // keys "_main_c1" and "_main_c2" stay in the stream table and a later Add with the
-                // same key fails.
                 if (htStreams.Contains("_main_c1")) { (((IStream)htStreams["_main_c1"])).Close(); htStreams.Remove(("_main_c1")); System.GC.Collect(); }
                 if (htStreams.Contains("_main_c2")) { (((IStream)htStreams["_main_c2"])).Close(); htStreams.Remove(("_main_c2")); System.GC.Collect(); }
                 returnValue = "";
             }
             catch (System.Exception __localErrorObject)
             {
+                if (htStreams.Contains("_main_c1")) { (((IStream)htStreams["_main_c1"])).Close(); htStreams.Remove(("_main_c1")); }
+                if (htStreams.Contains("_main_c2")) { (((IStream)htStreams["_main_c2"])).Close(); htStreams.Remove(("_main_c2")); }
                 ShowError(__localErrorObject, "__main_encryptfile");
                 returnValue = "";
             }

@@ -178,6 +178,12 @@ namespace Telnorel {
 					varJret="";
 				}
 				else{
+					// A download that failed after the temporary file was opened leaves it open and partial.
+					if(htStreams.Contains("_main_c1")){
+						((IStream)htStreams[("_main_c1")]).Close();
+						htStreams.Remove("_main_c1");
+						System.IO.File.Delete(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul)+"_tmp.txt"));
+					}
 					((HTTP.WebResponse)htControls[("__main_response")]).Close();
 					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
 					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
