@@ -4,7 +4,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -93,6 +96,38 @@ namespace Telnorel.Tests
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Data, path)));
 			using (Bitmap picture = new Bitmap(4, 4))
 				picture.Save(Path.Combine(Data, path), ImageFormat.Png);
+		}
+
+		/// <summary>
+		/// Runs action with every request sent to a proxy on this machine that answers 200, sends
+		/// part of the body and resets the connection, as a connection that drops mid-transfer.
+		/// </summary>
+		public static void DropMidTransfer(Action action)
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			new System.Threading.Thread(delegate ()
+			{
+				try
+				{
+					while (true)
+						using (Socket client = listener.AcceptSocket())
+						{
+							client.Receive(new byte[8192]);
+							client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n" + new string('x', 5000)));
+							client.LingerState = new LingerOption(true, 0);
+						}
+				}
+				catch (Exception) { }
+			}) { IsBackground = true }.Start();
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+			try { action(); }
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+				listener.Stop();
+			}
 		}
 
 		public void Dispose()

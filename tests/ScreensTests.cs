@@ -82,6 +82,8 @@ namespace Telnorel.Tests
 				string source = Path.Combine(Program.Cache, "plain.bin"), stored = Path.Combine(Program.Cache, "stored.txt");
 				File.WriteAllBytes(source, plain);
 				program.Sub("encryptfile", source, stored);
+				File.WriteAllBytes(source + ".cut", new byte[2]);
+				program.Sub("decryptfile", source + ".cut", source + ".none");
 				program.Sub("decryptfile", stored, source + ".back");
 				Assert.Equal(plain, File.ReadAllBytes(source + ".back"));
 				program.App.var__main_passphrase = "another passphrase";

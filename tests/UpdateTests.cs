@@ -37,6 +37,25 @@ namespace Telnorel.Tests
 		}
 
 		[Fact]
+		public void DownloadsThatDropMidTransferLeaveNoFileOpenOrPartlyWritten()
+		{
+			Program.Feed("Dropper", DateTime.Now, "Space Race|http://gamercard.example/games/spacerace.png|2026-12-01 10:00:00|45");
+			using (Program program = new Program("Dropper"))
+			{
+				program.Click("cmdUpdate");
+				Program.DropMidTransfer(delegate
+				{
+					program.Click("cmdGames");
+					program.Click("cmdUpdate");
+				});
+				Assert.False(File.Exists(Path.Combine(Program.Cache, "rep4.gif")));
+				Assert.False(File.Exists(Path.Combine(Program.Cache, "dropper_tmp.txt")));
+				program.Click("cmdUpdate");
+				Assert.Equal(new[] { "Dropper was updated succesfully.", "Can't download data. Please check your Internet connection and try again.", "Dropper was updated succesfully." }, program.Messages);
+			}
+		}
+
+		[Fact]
 		public void UpdateAllUpdatesEveryGamerSilently()
 		{
 			Program.Feed("AllOne", DateTime.Now);
