@@ -35,9 +35,9 @@ namespace Telnorel
 				__main_showgamer();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_updateall");
+				ShowError(e, "__main_updateall");
 				return "";
 			}
 		}
@@ -104,9 +104,9 @@ namespace Telnorel
 					}
 				}
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_formattadata");
+				ShowError(e, "__main_formattadata");
 				return "";
 			}
 		}
@@ -123,9 +123,9 @@ namespace Telnorel
 				__main_timer1.Enabled = bool.Parse("true".ToLower(cul));
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_avatarslide");
+				ShowError(e, "__main_avatarslide");
 				return "";
 			}
 		}
@@ -138,9 +138,9 @@ namespace Telnorel
 				__main_dobj.SetProperty(var__main_pproperty, var__main_pvalue);
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_changeproperty");
+				ShowError(e, "__main_changeproperty");
 				return "";
 			}
 		}
@@ -152,9 +152,9 @@ namespace Telnorel
 				__main_updategamer("false");
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdupdate_click");
+				ShowError(e, "__main_cmdupdate_click");
 				return "";
 			}
 		}
@@ -204,9 +204,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_setgameravatar");
+				ShowError(e, "__main_setgameravatar");
 				return "";
 			}
 		}
@@ -217,9 +217,9 @@ namespace Telnorel
 			{
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_mnuaddgamer_click");
+				ShowError(e, "__main_mnuaddgamer_click");
 				return "";
 			}
 		}
@@ -236,9 +236,9 @@ namespace Telnorel
 				__main_frmsettings.show();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_showsettings");
+				ShowError(e, "__main_showsettings");
 				return "";
 			}
 		}
@@ -294,9 +294,9 @@ namespace Telnorel
 					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
 				}
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_setgameinfo");
+				ShowError(e, "__main_setgameinfo");
 				return "";
 			}
 
@@ -320,9 +320,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_mnuexit_click");
+				ShowError(e, "__main_mnuexit_click");
 				return "";
 			}
 		}
@@ -349,9 +349,9 @@ namespace Telnorel
 				__main_desktop2.Width = (int)((Screen.PrimaryScreen.Bounds.Width/fixX) * fixX);
 				return "";
 			}
-			catch	(Exception Exception007)
+			catch	(Exception e)
 			{
-				ShowError(Exception007, "__main_rearrangeform2");
+				ShowError(e, "__main_rearrangeform2");
 				return "";
 			}
 		}
@@ -428,11 +428,11 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
 				if(htStreams.Contains("_main_c1")) { ((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); }
 				if(htStreams.Contains("_main_c2")) { ((IStream)htStreams["_main_c2"]).Close(); htStreams.Remove("_main_c2"); }
-				ShowError(Exception007, "__main_decryptfile");
+				ShowError(e, "__main_decryptfile");
 				return "";
 			}
 		}
@@ -444,9 +444,9 @@ namespace Telnorel
 				__main_frmgamers.show();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgamers_click");
+				ShowError(e, "__main_cmdgamers_click");
 				return "";
 			}
 		}
@@ -465,9 +465,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdnext_click");
+				ShowError(e, "__main_cmdnext_click");
 				return "";
 			}
 		}
@@ -479,9 +479,9 @@ namespace Telnorel
 				__main_frmhelp.show();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_mnuabout_click");
+				ShowError(e, "__main_mnuabout_click");
 				return "";
 			}
 		}
@@ -510,9 +510,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_setgamerrep");
+				ShowError(e, "__main_setgamerrep");
 				return "";
 			}
 		}
@@ -533,9 +533,9 @@ namespace Telnorel
 				__main_txtgameradd.Text = "";
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgameradd_click");
+				ShowError(e, "__main_cmdgameradd_click");
 				return "";
 			}
 		}
@@ -547,9 +547,9 @@ namespace Telnorel
 				__main_cmdgamerright_click();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgamerright2_click");
+				ShowError(e, "__main_cmdgamerright2_click");
 				return "";
 			}
 		}
@@ -575,9 +575,9 @@ namespace Telnorel
 				__main_showgamer();
 				return "";
 			}
-			catch	(Exception Exception007)
+			catch	(Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgamerleft_click");
+				ShowError(e, "__main_cmdgamerleft_click");
 				return "";
 			}
 		}
@@ -603,16 +603,16 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
 				if(errorItem > 0)
 				{
-					lastError = Exception007;
+					lastError = e;
 					err__main_deleteit = errorItem;
 					localVars = new string[] {};
 					return __main_deleteit(var__main_thefile);
 				}
-				ShowError(Exception007, "__main_deleteit");
+				ShowError(e, "__main_deleteit");
 				return "";
 			}
 		}
@@ -641,9 +641,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgamerdown_click");
+				ShowError(e, "__main_cmdgamerdown_click");
 				return "";
 			}
 		}
@@ -671,9 +671,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch	(Exception Exception007)
+			catch	(Exception e)
 			{
-				ShowError(Exception007, "__main_timer1_tick");
+				ShowError(e, "__main_timer1_tick");
 				return "";
 			}
 		}
@@ -698,9 +698,9 @@ namespace Telnorel
 				__main_desktop5.Width = (int)((Screen.PrimaryScreen.Bounds.Width/fixX) * fixX);
 				return "";
 			}
-			catch	(Exception Exception007)
+			catch	(Exception e)
 			{
-				ShowError(Exception007, "__main_rearrangeform5");
+				ShowError(e, "__main_rearrangeform5");
 				return "";
 			}
 		}
@@ -797,16 +797,16 @@ namespace Telnorel
 				__main_response.Close();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
 				if(errorItem > 0)
 				{
-					lastError = Exception007;
+					lastError = e;
 					err__main_savepicfromweb = errorItem;
 					localVars = new string[] {bytesRead};
 					return __main_savepicfromweb(var__main_url, var__main_name);
 				}
-				ShowError(Exception007, "__main_savepicfromweb");
+				ShowError(e, "__main_savepicfromweb");
 				return "";
 			}
 		}
@@ -831,9 +831,9 @@ namespace Telnorel
 				__main_desktop4.Width = (int)((Screen.PrimaryScreen.Bounds.Width/fixX) * fixX);
 				return "";
 			}
-			catch	(Exception Exception007)
+			catch	(Exception e)
 			{
-				ShowError(Exception007, "__main_rearrangeform4");
+				ShowError(e, "__main_rearrangeform4");
 				return "";
 			}
 		}
@@ -845,9 +845,9 @@ namespace Telnorel
 				__main_showsettings();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_mnusettings2_click");
+				ShowError(e, "__main_mnusettings2_click");
 				return "";
 			}
 		}

@@ -58,9 +58,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_loadgamer");
+				ShowError(e, "__main_loadgamer");
 				return "";
 			}
 		}
@@ -84,9 +84,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_loadcachedgamepic");
+				ShowError(e, "__main_loadcachedgamepic");
 				return "";
 			}
 		}
@@ -101,9 +101,9 @@ namespace Telnorel
 				__main_lblgames.Text = var__main_page + "/" + var__main_maxpages;
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_setpage");
+				ShowError(e, "__main_setpage");
 				return "";
 			}
 		}
@@ -123,9 +123,9 @@ namespace Telnorel
 				var__main_cright = "8";
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_resizefordevice");
+				ShowError(e, "__main_resizefordevice");
 				return "";
 			}
 		}
@@ -150,9 +150,9 @@ namespace Telnorel
 				__main_showgamer();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_cmdgamerright_click");
+				ShowError(e, "__main_cmdgamerright_click");
 				return "";
 			}
 		}
@@ -163,9 +163,9 @@ namespace Telnorel
 				__main_rearrangeform();
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_flb_resize");
+				ShowError(e, "__main_flb_resize");
 				return "";
 			}
 		}
@@ -186,9 +186,9 @@ namespace Telnorel
 				}
 				return "";
 			}
-			catch (Exception Exception007)
+			catch (Exception e)
 			{
-				ShowError(Exception007, "__main_frmgamers_show");
+				ShowError(e, "__main_frmgamers_show");
 				return "";
 			}
 		}
