@@ -44,9 +44,9 @@ return "";
 }
 string __main_minsupdated(string var__main_ladata)
 {string returnstring = "";
-string __main_datepart = "";
-string __main_lstrmonth = "";
 string __main_lstrday = "";
+string __main_lstrmonth = "";
+string __main_datepart = "";
 string __main_lstryear = "";
 string __main_ltimepart = "";
 try
@@ -60,18 +60,18 @@ return returnstring;
 }
 
 // Fixed offsets assume the input starts yyyy-MM-dd, with HH:mm at offset 11.
-__main_datepart = Other.SubString(var__main_ladata, 8, 2);
+__main_lstrday = Other.SubString(var__main_ladata, 8, 2);
 __main_lstrmonth = Other.SubString(var__main_ladata, 5, 2);
 __main_lstryear = Other.SubString(var__main_ladata, 0, 4);
 
 // The date is parsed from month/day/year rebuilt out of the fixed positions, and kept as a tick
 // count in text form for the comparison below.
-__main_lstrday = Other.DateTimeParse(__main_lstrmonth + "/" + __main_datepart + "/" + __main_lstryear, dateFormat).ToString(cul);
+__main_datepart = Other.DateTimeParse(__main_lstrmonth + "/" + __main_lstrday + "/" + __main_lstryear, dateFormat).ToString(cul);
 __main_ltimepart = Other.DateTimeParse(Other.SubString(var__main_ladata, 11, 5), timeFormat).ToString(cul);
 
 // Only a timestamp dated today yields a minute count; any other day falls through to the "50000"
 // sentinel below.
-if(__main_datediff("d", new DateTime((long)(__main_lstrday == "" ? 0 : double.Parse(__main_lstrday, cul))).ToString(dateFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(dateFormat, cul)) == "0")
+if(__main_datediff("d", new DateTime((long)(__main_datepart == "" ? 0 : double.Parse(__main_datepart, cul))).ToString(dateFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(dateFormat, cul)) == "0")
 {
 returnstring = __main_datediff("m", new DateTime((long)(__main_ltimepart == "" ? 0 : double.Parse(__main_ltimepart, cul))).ToString(timeFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(timeFormat, cul));
 return returnstring;

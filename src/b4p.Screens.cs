@@ -567,7 +567,7 @@ namespace Telnorel
         }
         private string __main_showgames()
         {
-            string forma = "";
+            string row = "";
             string result = "";
             string scoreFormat = "";
             string returnValue;
@@ -611,14 +611,14 @@ namespace Telnorel
                     while (LCompareEqual(var__main_token, ("false")))
                         System.Windows.Forms.Application.DoEvents();
 
-                    forma = ("1");
+                    row = ("1");
                     double last = 5d;
-                    double n = double.Parse(forma, cul);
+                    double n = double.Parse(row, cul);
                     while (n <= last)
                     {
-                        __main_setgameinfo(forma);
+                        __main_setgameinfo(row);
                         n = n + 1d;
-                        forma = (n).ToString(cul);
+                        row = (n).ToString(cul);
                     }
 
                     var__main_gsh = ("s");
