@@ -33,7 +33,7 @@ namespace Telnorel
 					if (line != null)
 					{
 						string[] fields = line.Split("|".ToCharArray());
-						Array.Copy(fields, (Array)var__main_liveinfogamer, Math.Min(fields.Length, 7));
+						Array.Copy(fields, (Array)var__main_liveinfogamer, Math.Min(fields.Length, var__main_liveinfogamer.Length));
 						line = ((StreamReader)htStreams["_main_c1"]).ReadLine();
 					}
 					while (line != null)

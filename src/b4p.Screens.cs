@@ -580,8 +580,7 @@ namespace Telnorel
                 if (LCompareEqual(var__main_numgames, ("0")))
                 {
                     result = ((int)System.Windows.Forms.MessageBox.Show("Oops, no data found for " + var__main_gamertag + ". Update now?", "WM Live", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-                    // MessageBox returns DialogResult; its numeric value 6 is Yes.
-                    if (LCompareEqual(result, ("6")))
+                    if (LCompareEqual(result, ((int)System.Windows.Forms.DialogResult.Yes).ToString(cul)))
                         __main_updategamer("false");
                 }
                 else

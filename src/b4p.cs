@@ -220,9 +220,8 @@ namespace Telnorel {
 					dateFormat = "mm/dd/yyyy".ToLower(cul).Replace("m","M");
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,dateFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,dateFormat),cul);
-					// The parsed values are in 100 ns ticks, and a day is 86400 s × 1E7 = 8.64E+11
-					// ticks. For example, 01/01/2020 to 01/03/2020 gives 2.
-					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 8.64E+11),cul);
+					// The parsed values are in ticks. For example, 01/01/2020 to 01/03/2020 gives 2.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerDay),cul);
 				}
 				else if(LCompareEqual(var__main_units,"h")){
 					// With "HH:mm", any seconds in the input are not part of the format, so
@@ -230,22 +229,20 @@ namespace Telnorel {
 					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
-					// An hour is 3600 × 1E7 = 3.6E10 ticks. For example, 09:00 to 10:30 gives 1.5.
-					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 3.6E10),cul);
+					// For example, 09:00 to 10:30 gives 1.5.
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerHour),cul);
 				}
 				else if(LCompareEqual(var__main_units,"m")){
 					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
-					// A minute is 60 × 1E7 = 6E8 ticks.
-					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 6E8),cul);
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerMinute),cul);
 				}
 				else if(LCompareEqual(var__main_units,"s")){
 					timeFormat = "HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
-					// A second is 1E7 ticks.
-					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / 1E7),cul);
+					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerSecond),cul);
 				}
 				else{
 					varJret="";
