@@ -24,13 +24,13 @@ namespace Telnorel
 				loopCounter = double.Parse(loopIndex, cul);
 				while(loopCounter <= lastIndex)
 				{
-					var__main_gamertag = ((this.var__main_gamers as string[])[(int)((loopIndex == "") ? 0 : double.Parse(loopIndex, cul))]) ?? "";
+					var__main_gamertag = var__main_gamers[(int)((loopIndex == "") ? 0 : double.Parse(loopIndex, cul))] ?? "";
 					__main_updategamer("true");
 					double nextValue = loopCounter = loopCounter + 1;
 					loopIndex = nextValue.ToString(cul);
 				}
-				(MessageBox.Show("All gamers have been updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
-				var__main_gamertag = ((this.var__main_gamers as string[])[0]) ?? "";
+				MessageBox.Show("All gamers have been updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+				var__main_gamertag = var__main_gamers[0] ?? "";
 				var__main_curgamer = "0";
 				__main_showgamer();
 				return "";
@@ -63,7 +63,7 @@ namespace Telnorel
 				month = this.Other.SubString(var__main_ladata, 5, 2);
 				year = this.Other.SubString(var__main_ladata, 0, 4);
 				dateTicks = 	this.Other.DateTimeParse(month + "/" + day + "/" + year, dateFormat).ToString(cul);
-				daysAgo = __main_datediff("d", new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).ToString(dateFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(dateFormat, cul));
+				daysAgo = __main_datediff("d", new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).ToString(dateFormat, cul), DateTime.Now.ToString(dateFormat, cul));
 				// Buckets by days ago: 0 gives today, 1 gives yesterday, under 7 gives "n days ago
 				// (weekday)", under 14 gives last week, under 21 gives 2 weeks ago, and anything
 				// older gives the weekday plus the full date.
@@ -81,23 +81,23 @@ namespace Telnorel
 					{
 						if (((daysAgo == "") ? 0 : double.Parse(daysAgo, cul)) < 7)
 						{
-							return daysAgo + " days ago (" + ((DayOfWeek)new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek).ToString(cul) + ")";
+							return daysAgo + " days ago (" + new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek.ToString(cul) + ")";
 						}
 						else
 						{
 							if (((daysAgo == "") ? 0 : double.Parse(daysAgo, cul)) < 14)
 							{
-								return " last week (" + ((DayOfWeek)new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek).ToString(cul) + ")";
+								return " last week (" + new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek.ToString(cul) + ")";
 							}
 							else
 							{
 								if (((daysAgo == "") ? 0 : double.Parse(daysAgo, cul)) < 21)
 								{
-									return " 2 weeks ago (" + ((DayOfWeek)new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek).ToString(cul) + ")";
+									return " 2 weeks ago (" + new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek.ToString(cul) + ")";
 								}
 								else
 								{
-									return (((DayOfWeek)new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek).ToString(cul) + " " + new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).ToString(dateFormat, cul));
+									return (new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).DayOfWeek.ToString(cul) + " " + new DateTime((long)((dateTicks == "") ? 0 : double.Parse(dateTicks, cul))).ToString(dateFormat, cul));
 								}
 							}
 						}
@@ -261,27 +261,27 @@ namespace Telnorel
 				// Index into the whole list is (page-1)*5 + gnum. For example, page 2, row 3 gives
 				// 8.
 				gameIndex = (((((var__main_page == "") ? 0 : double.Parse(var__main_page, cul))-1) * 5) + ((var__main_gnum == "") ? 0 : double.Parse(var__main_gnum, cul))).ToString(cul);
-				if(!string.IsNullOrEmpty(((this.var__main_liveinfogames as string[])[(int)((gameIndex == "") ? 0 : double.Parse(gameIndex, cul))]) as string))
+				if(!string.IsNullOrEmpty(var__main_liveinfogames[(int)((gameIndex == "") ? 0 : double.Parse(gameIndex, cul))]))
 				{
-					var__main_gameinfo = ((((this.var__main_liveinfogames as string[])[(int)((gameIndex == "") ? 0 : double.Parse(gameIndex, cul))]) as string).Split("|".ToCharArray()));
-					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gName" + var__main_gnum, "main")).ToLower(cul))]).Text = ((((this.var__main_gameinfo as string[])[0]) as string));
-					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gLast" + var__main_gnum, "main")).ToLower(cul))]).Text = ("Last Played: " + __main_formattadata(((((this.var__main_gameinfo as string[])[2]) as string))));
+					var__main_gameinfo = var__main_liveinfogames[(int)((gameIndex == "") ? 0 : double.Parse(gameIndex, cul))].Split("|".ToCharArray());
+					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gName" + var__main_gnum, "main")).ToLower(cul))]).Text = var__main_gameinfo[0];
+					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gLast" + var__main_gnum, "main")).ToLower(cul))]).Text = ("Last Played: " + __main_formattadata(var__main_gameinfo[2]));
 					// The bar width is round(percent * back-bar logical width / 100) logical
 					// units, scaled back by fixX. For example, 50% of a 120-unit bar gives 60. An
 					// empty percent counts as 0.
-					string percentText = (((this.var__main_gameinfo as string[])[3]) as string);
+					string percentText = var__main_gameinfo[3];
 					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercFore" + var__main_gnum, "main")).ToLower(cul))]).Width = (int)(Math.Round(((percentText == null) ? 0 : double.Parse((percentText == "") ? "0" : percentText, cul)) * (((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercBack" + var__main_gnum, "main")).ToLower(cul))]).Width / fixX)/100,0) * fixX);
 					picGameNum = var__main_gnum;
-					picUrl = ((((this.var__main_gameinfo as string[])[1]) as string));
+					picUrl = var__main_gameinfo[1];
 					__main_loadcachedgamepic(picGameNum, picUrl);
 					if ((!LCompareEqual(var__main_cachedpic, "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
 					{
-						downloadUrl = ((((this.var__main_gameinfo as string[])[1]) as string));
+						downloadUrl = var__main_gameinfo[1];
 						// An empty name makes savepicfromweb derive the cache name from the URL,
 						// which is what loadcachedgamepic is then given to find it again.
 						__main_savepicfromweb(downloadUrl, "");
 						reloadGameNum = var__main_gnum;
-						reloadUrl = ((((this.var__main_gameinfo as string[])[1]) as string));
+						reloadUrl = var__main_gameinfo[1];
 						__main_loadcachedgamepic(reloadGameNum, reloadUrl);
 					}
 				}
@@ -391,28 +391,28 @@ namespace Telnorel
 				chunkLength = (__main_reader.ReadInt32()).ToString(cul);
 				// The byte buffer is reused while records keep the same length and is reallocated
 				// only when the length changes, because ReadBytes fills exactly chunkLength bytes.
-				if(!RCompareEqual(((((Array)var__main_secret).GetLength(0))).ToString(cul), chunkLength))
+				if(!RCompareEqual(var__main_secret.GetLength(0).ToString(cul), chunkLength))
 				{
 					var__main_secret = new byte[(int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul))];
 				}
-				__main_reader.ReadBytes(var__main_secret as byte[], (int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul)));
+				__main_reader.ReadBytes(var__main_secret, (int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul)));
 				// The end check comes after each record is written, so the file must end exactly
 				// on a record boundary. An empty source fails at the first ReadInt32 and ends in
 				// ShowError.
 				while("true".ToLower(cul) == "true")
 				{
-					var__main_data = __main_crypto.Decrypt(var__main_passphrase, var__main_secret as byte[]);
-					__main_writer.WriteBytes(var__main_data as byte[]);
+					var__main_data = __main_crypto.Decrypt(var__main_passphrase, var__main_secret);
+					__main_writer.WriteBytes(var__main_data);
 					if((__main_reader.Position).ToString(cul) == (__main_reader.Length).ToString(cul))
 					{
 						break;
 					}
 					chunkLength = (__main_reader.ReadInt32()).ToString(cul);
-					if(!RCompareEqual(((((Array)var__main_secret).GetLength(0))).ToString(cul), chunkLength))
+					if(!RCompareEqual(var__main_secret.GetLength(0).ToString(cul), chunkLength))
 					{
 						var__main_secret = new byte[(int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul))];
 					}
-					__main_reader.ReadBytes(var__main_secret as byte[], (int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul)));
+					__main_reader.ReadBytes(var__main_secret, (int)((chunkLength == "") ? 0 : double.Parse(chunkLength, cul)));
 				}
 				if(htStreams.Contains("_main_c1"))
 				{
@@ -528,7 +528,7 @@ namespace Telnorel
 				if((__main_txtgameradd.Text) != "")
 				{
 					__main_listgamers.Items.Add(__main_txtgameradd.Text);
-					__main_listgamers.SelectedIndex = (int)(__main_listgamers.Items.Count-1);
+					__main_listgamers.SelectedIndex = __main_listgamers.Items.Count-1;
 				}
 				__main_txtgameradd.Text = "";
 				return "";
@@ -569,7 +569,7 @@ namespace Telnorel
 				{
 					var__main_curgamer = (((var__main_totgamers == "") ? 0 : double.Parse(var__main_totgamers, cul))-1).ToString(cul);
 				}
-				var__main_gamertag = ((this.var__main_gamers as string[])[(int)((var__main_curgamer == "") ? 0 : double.Parse(var__main_curgamer, cul))]) ?? "";
+				var__main_gamertag = var__main_gamers[(int)((var__main_curgamer == "") ? 0 : double.Parse(var__main_curgamer, cul))] ?? "";
 				__main_lblgamer.Text = var__main_gamertag;
 				__main_lblgamer2.Text = var__main_gamertag;
 				__main_showgamer();
@@ -630,14 +630,14 @@ namespace Telnorel
 				// The last entry cannot move down.
 				if(__main_listgamers.SelectedIndex < (__main_listgamers.Items.Count-1))
 				{
-					swapItem = (__main_listgamers.Items[(int)(__main_listgamers.SelectedIndex + 1)]).ToString();
+					swapItem = (__main_listgamers.Items[__main_listgamers.SelectedIndex + 1]).ToString();
 					__main_listgamers.selectionEvent = false;
-					__main_listgamers.Items[(int)(__main_listgamers.SelectedIndex + 1)] = ((__main_listgamers.Items[(int)__main_listgamers.SelectedIndex])).ToString();
+					__main_listgamers.Items[__main_listgamers.SelectedIndex + 1] = ((__main_listgamers.Items[__main_listgamers.SelectedIndex])).ToString();
 					__main_listgamers.selectionEvent = true;
 					__main_listgamers.selectionEvent = false;
-					__main_listgamers.Items[(int)__main_listgamers.SelectedIndex] = swapItem;
+					__main_listgamers.Items[__main_listgamers.SelectedIndex] = swapItem;
 					__main_listgamers.selectionEvent = true;
-					__main_listgamers.SelectedIndex = (int)(__main_listgamers.SelectedIndex + 1);
+					__main_listgamers.SelectedIndex = __main_listgamers.SelectedIndex + 1;
 				}
 				return "";
 			}
@@ -782,11 +782,11 @@ namespace Telnorel
 				var__main_buffer = new Byte[4096];
 				// Copies in 4096-byte blocks. Only the bytesRead bytes of each block are written,
 				// and the loop ends when a read returns 0.
-				bytesRead = (__main_reader.ReadBytes(var__main_buffer as byte[], 4096)).ToString(cul);
+				bytesRead = (__main_reader.ReadBytes(var__main_buffer, 4096)).ToString(cul);
 				while(((bytesRead == "") ? 0 : double.Parse(bytesRead, cul)) > 0)
 				{
-					__main_writer.WriteBytes(var__main_buffer as byte[], 0, (int)((bytesRead == "") ? 0 : double.Parse(bytesRead, cul)));
-					bytesRead = (__main_reader.ReadBytes(var__main_buffer as byte[], 4096)).ToString(cul);
+					__main_writer.WriteBytes(var__main_buffer, 0, (int)((bytesRead == "") ? 0 : double.Parse(bytesRead, cul)));
+					bytesRead = (__main_reader.ReadBytes(var__main_buffer, 4096)).ToString(cul);
 				}
 				if(htStreams.Contains("_main_c1"))
 				{

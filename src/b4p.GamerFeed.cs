@@ -33,7 +33,7 @@ namespace Telnorel
 					if (line != null)
 					{
 						string[] fields = line.Split("|".ToCharArray());
-						Array.Copy(fields, (Array)var__main_liveinfogamer, Math.Min(fields.Length, var__main_liveinfogamer.Length));
+						Array.Copy(fields, var__main_liveinfogamer, Math.Min(fields.Length, var__main_liveinfogamer.Length));
 						line = ((StreamReader)htStreams["_main_c1"]).ReadLine();
 					}
 					while (line != null)
@@ -54,7 +54,7 @@ namespace Telnorel
 					// setgameinfo reads index (page-1)*5+row, so the array runs to the end of the
 					// last page and the entries past the last game stay empty.
 					var__main_liveinfogames = new string[pages * 5 + 1];
-					games.CopyTo((Array)var__main_liveinfogames, 1);
+					games.CopyTo(var__main_liveinfogames, 1);
 				}
 				return "";
 			}
@@ -144,7 +144,7 @@ namespace Telnorel
 				{
 					var__main_curgamer = "0";
 				}
-				var__main_gamertag = ((this.var__main_gamers as string[])[(int)((var__main_curgamer == "") ? 0 : double.Parse(var__main_curgamer, cul))]) ?? "";
+				var__main_gamertag = var__main_gamers[(int)((var__main_curgamer == "") ? 0 : double.Parse(var__main_curgamer, cul))] ?? "";
 				__main_lblgamer.Text = var__main_gamertag;
 				__main_lblgamer2.Text = var__main_gamertag;
 				__main_showgamer();
@@ -181,7 +181,7 @@ namespace Telnorel
 				gamerIndex = "0";
 				while(((gamerIndex == "") ? 0 : double.Parse(gamerIndex, cul)) <= ((var__main_totgamers == "") ? 0 : double.Parse(var__main_totgamers, cul))-1)
 				{
-					__main_listgamers.Items.Add((this.var__main_gamers as string[])[(int)double.Parse(gamerIndex, cul)]);
+					__main_listgamers.Items.Add(var__main_gamers[(int)double.Parse(gamerIndex, cul)]);
 					gamerIndex = (double.Parse(gamerIndex, cul)+1).ToString(cul);
 				}
 				return "";

@@ -71,9 +71,9 @@ __main_ltimepart = Other.DateTimeParse(Other.SubString(var__main_ladata, 11, 5),
 
 // Only a timestamp dated today yields a minute count; any other day falls through to the "50000"
 // sentinel below.
-if(__main_datediff("d", new DateTime((long)(__main_datepart == "" ? 0 : double.Parse(__main_datepart, cul))).ToString(dateFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(dateFormat, cul)) == "0")
+if(__main_datediff("d", new DateTime((long)(__main_datepart == "" ? 0 : double.Parse(__main_datepart, cul))).ToString(dateFormat, cul), DateTime.Now.ToString(dateFormat, cul)) == "0")
 {
-returnstring = __main_datediff("m", new DateTime((long)(__main_ltimepart == "" ? 0 : double.Parse(__main_ltimepart, cul))).ToString(timeFormat, cul), new DateTime((long)DateTime.Now.Ticks).ToString(timeFormat, cul));
+returnstring = __main_datediff("m", new DateTime((long)(__main_ltimepart == "" ? 0 : double.Parse(__main_ltimepart, cul))).ToString(timeFormat, cul), DateTime.Now.ToString(timeFormat, cul));
 return returnstring;
 }
 

@@ -40,10 +40,10 @@ namespace Telnorel
                     // Swaps the selected item with the one above it. The selectionEvent flag is
                     // turned off around each assignment so writing the item does not run the
                     // list's selection handling.
-                    __main_listgamers.Items[(int)(__main_listgamers.SelectedIndex - 1d)] = __main_listgamers.Items[(int)__main_listgamers.SelectedIndex].ToString();
+                    __main_listgamers.Items[(int)(__main_listgamers.SelectedIndex - 1d)] = __main_listgamers.Items[__main_listgamers.SelectedIndex].ToString();
                     __main_listgamers.selectionEvent = true;
                     __main_listgamers.selectionEvent = false;
-                    __main_listgamers.Items[(int)__main_listgamers.SelectedIndex] = linea;
+                    __main_listgamers.Items[__main_listgamers.SelectedIndex] = linea;
                     __main_listgamers.selectionEvent = true;
                     // The selection moves with the item, so pressing the button again keeps moving
                     // the same tag upward.
@@ -150,7 +150,7 @@ namespace Telnorel
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
                 }
                 // A row whose game entry is empty stays hidden, as setgameinfo left it.
-                if (LCompareEqual(var__main_gsh, ("s")) && !string.IsNullOrEmpty(((string[])var__main_liveinfogames)[(int)(((var__main_page == "" ? 0d : double.Parse(var__main_page, cul)) - 1d) * 5d + double.Parse(var__main_gshnum, cul))]))
+                if (LCompareEqual(var__main_gsh, ("s")) && !string.IsNullOrEmpty(var__main_liveinfogames[(int)(((var__main_page == "" ? 0d : double.Parse(var__main_page, cul)) - 1d) * 5d + double.Parse(var__main_gshnum, cul))]))
                 {
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
                     ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
@@ -329,29 +329,29 @@ namespace Telnorel
                 __main_writer = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c2"], bool.Parse(("false").ToLower(cul)));
                 htControls["__main_writer"] = __main_writer;
                 CEnhancedObject.htShemotAzamim[__main_writer] = ("__main_writer");
-                chunk = __main_reader.ReadBytes((byte[])var__main_data, 32768).ToString(cul);
+                chunk = __main_reader.ReadBytes(var__main_data, 32768).ToString(cul);
                 // ReadBytes returns the count read, so the loop ends on a read of zero; an empty
                 // source produces an empty target file.
                 while ((chunk == "" ? 0d : double.Parse(chunk, cul)) > 0d)
                 {
                     if (LCompareEqual(chunk, ("32768")))
                     {
-                        var__main_secret = (__main_crypto.Encrypt((string)var__main_passphrase, (byte[])var__main_data));
+                        var__main_secret = (__main_crypto.Encrypt(var__main_passphrase, var__main_data));
                     }
                     else
                     {
                         // For a final chunk of, say, 1000 bytes, a 1000-byte array receives only
                         // the first 1000 bytes of the buffer.
                         var__main_temp = new byte[(int)(chunk == "" ? 0d : double.Parse(chunk, cul))];
-                        System.Array.Copy(((System.Array)var__main_data), 0, ((System.Array)var__main_temp), 0, (int)(chunk == "" ? 0d : double.Parse(chunk, cul)));
-                        var__main_secret = (__main_crypto.Encrypt((string)var__main_passphrase, (byte[])var__main_temp));
+                        System.Array.Copy(var__main_data, 0, var__main_temp, 0, (int)(chunk == "" ? 0d : double.Parse(chunk, cul)));
+                        var__main_secret = (__main_crypto.Encrypt(var__main_passphrase, var__main_temp));
                     }
                     // Each encrypted block is written as a 32-bit length followed by its bytes,
                     // because the encrypted size can differ from the plain chunk size; reading the
                     // file back must take the same length-prefixed records in this order.
-                    __main_writer.WriteInt32((int)(((System.Array)var__main_secret).GetLength(0)));
-                    __main_writer.WriteBytes((byte[])var__main_secret);
-                    chunk = __main_reader.ReadBytes((byte[])var__main_data, 32768).ToString(cul);
+                    __main_writer.WriteInt32(var__main_secret.GetLength(0));
+                    __main_writer.WriteBytes(var__main_secret);
+                    chunk = __main_reader.ReadBytes(var__main_data, 32768).ToString(cul);
                 }
                 if (htStreams.Contains("_main_c1")) { (((IStream)htStreams["_main_c1"])).Close(); htStreams.Remove(("_main_c1")); System.GC.Collect(); }
                 if (htStreams.Contains("_main_c2")) { (((IStream)htStreams["_main_c2"])).Close(); htStreams.Remove(("_main_c2")); System.GC.Collect(); }
@@ -395,11 +395,11 @@ namespace Telnorel
             try
             {
                 linea = ("1");
-                double last = (((System.Array)var__main_gamers).GetLength(0) - 1d);
+                double last = (var__main_gamers.GetLength(0) - 1d);
                 double n = double.Parse(linea, cul);
                 while (n <= last)
                 {
-                    ((string[])var__main_gamers)[(int)(linea == "" ? 0d : double.Parse(linea, cul))] = "";
+                    var__main_gamers[(int)(linea == "" ? 0d : double.Parse(linea, cul))] = "";
                     n = n + 1d;
                     linea = (n).ToString(cul);
                 }
@@ -415,7 +415,7 @@ namespace Telnorel
                     linea = ("0");
                     while (! LCompareEqual(Riga2, ("@eof@")))
                     {
-                        ((string[])var__main_gamers)[(int)(linea == "" ? 0d : double.Parse(linea, cul))] = Riga2;
+                        var__main_gamers[(int)(linea == "" ? 0d : double.Parse(linea, cul))] = Riga2;
                         result2 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
                         Riga = result2;
                         Riga2 = result2 == null ? "@eof@" : Riga;
@@ -426,7 +426,7 @@ namespace Telnorel
                     var__main_totgamers = linea;
                     if (htStreams.Contains("_main_c1")) { (((IStream)htStreams["_main_c1"])).Close(); htStreams.Remove(("_main_c1")); System.GC.Collect(); }
                 }
-                result = ((string[])var__main_gamers)[0];
+                result = var__main_gamers[0];
                 Riga = result;
 
                 if (!LCompareEqual(result == null ? "" : Riga, ""))
@@ -470,15 +470,15 @@ namespace Telnorel
                     __main_setgameravatar();
                     __main_setgamergamercard();
                     __main_loadgamer();
-                    __main_lblgamer2.Text = (((string[])var__main_liveinfogamer)[0] == null ? "" : ((string[])var__main_liveinfogamer)[0]);
+                    __main_lblgamer2.Text = (var__main_liveinfogamer[0] == null ? "" : var__main_liveinfogamer[0]);
                     if (__main_lblgamer2.Text == "")
                         __main_lblgamer2.Text = var__main_gamertag;
                     // Index 5 holds the last update time and index 6 holds the status text; they
                     // are used both for the label and for how old the data is.
-                    __main_lbllastupdated.Text = "Updated: " + __main_formattadataora((((string[])var__main_liveinfogamer)[5] == null ? "" : ((string[])var__main_liveinfogamer)[5]));
-                    __main_lblstatus.Text = (((string[])var__main_liveinfogamer)[6] == null ? "" : ((string[])var__main_liveinfogamer)[6]);
+                    __main_lbllastupdated.Text = "Updated: " + __main_formattadataora((var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]));
+                    __main_lblstatus.Text = (var__main_liveinfogamer[6] == null ? "" : var__main_liveinfogamer[6]);
                     __main_lblstatus.Visible = bool.Parse(("true").ToLower(cul));
-                    cur2mins = (((string[])var__main_liveinfogamer)[5] == null ? "" : ((string[])var__main_liveinfogamer)[5]);
+                    cur2mins = (var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]);
                     // A status is hidden when the data is more than 14 minutes old, so a stale
                     // online state is not shown.
                     if (double.Parse(__main_minsupdated((cur2mins == null ? "" : cur2mins)), cul) > 14d)
@@ -555,7 +555,7 @@ namespace Telnorel
                 // Removes by text, so if the same tag appears twice the first match is removed,
                 // which may not be the selected one. With no selection the index is -1 and the
                 // error is reported through ShowError.
-                __main_listgamers.Items.Remove(__main_listgamers.Items[(int)__main_listgamers.SelectedIndex].ToString());
+                __main_listgamers.Items.Remove(__main_listgamers.Items[__main_listgamers.SelectedIndex].ToString());
                 __main_listgamers.selectionEvent = true;
                 return "";
             }
@@ -585,18 +585,18 @@ namespace Telnorel
                 }
                 else
                 {
-                    __main_lblgamer.Text = (((string[])var__main_liveinfogamer)[0] == null ? "" : ((string[])var__main_liveinfogamer)[0]);
+                    __main_lblgamer.Text = (var__main_liveinfogamer[0] == null ? "" : var__main_liveinfogamer[0]);
                     scoreFormat = "N0".ToLower(cul);
                     // The format string is fixed as "n0", so this check is always false and the
                     // score is always formatted as a double with group separators and no decimals,
                     // for example 12345 as "12,345" in an invariant culture.
                     if (scoreFormat[0] == 'd')
-                        __main_lblscore.Text = "Score: " + ((int)(((string[])var__main_liveinfogamer)[3] == null ? 0d : double.Parse(((string[])var__main_liveinfogamer)[3] == "" ? "0" : ((string[])var__main_liveinfogamer)[3], cul))).ToString(scoreFormat, cul);
+                        __main_lblscore.Text = "Score: " + ((int)(var__main_liveinfogamer[3] == null ? 0d : double.Parse(var__main_liveinfogamer[3] == "" ? "0" : var__main_liveinfogamer[3], cul))).ToString(scoreFormat, cul);
                     else
-                        __main_lblscore.Text = "Score: " + (((string[])var__main_liveinfogamer)[3] == null ? 0d : double.Parse(((string[])var__main_liveinfogamer)[3] == "" ? "0" : ((string[])var__main_liveinfogamer)[3], cul)).ToString(scoreFormat, cul);
-                    __main_lblzone.Text = "Zone:  " + (((string[])var__main_liveinfogamer)[4] == null ? "" : ((string[])var__main_liveinfogamer)[4]);
-                    __main_setgamertile((((string[])var__main_liveinfogamer)[1] == null ? "" : ((string[])var__main_liveinfogamer)[1]));
-                    __main_setgamerrep((((string[])var__main_liveinfogamer)[2] == null ? "" : ((string[])var__main_liveinfogamer)[2]));
+                        __main_lblscore.Text = "Score: " + (var__main_liveinfogamer[3] == null ? 0d : double.Parse(var__main_liveinfogamer[3] == "" ? "0" : var__main_liveinfogamer[3], cul)).ToString(scoreFormat, cul);
+                    __main_lblzone.Text = "Zone:  " + (var__main_liveinfogamer[4] == null ? "" : var__main_liveinfogamer[4]);
+                    __main_setgamertile((var__main_liveinfogamer[1] == null ? "" : var__main_liveinfogamer[1]));
+                    __main_setgamerrep((var__main_liveinfogamer[2] == null ? "" : var__main_liveinfogamer[2]));
 
                     // The five game rows are hidden one per timer tick, then filled, then shown
                     // one per tick. The token is set to "true" by the timer on its fifth tick, and
@@ -689,7 +689,7 @@ namespace Telnorel
                 // an existing directory.
                 if ((! (System.IO.Directory.Exists(System.IO.Path.Combine(b4pdir, "cache")).ToString(cul).ToLower(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
                     System.IO.Directory.CreateDirectory(System.IO.Path.Combine(b4pdir, "cache"));
-                Other.FileSearch(("__main_cached"), "cache", "*").ToString(cul);
+                Other.FileSearch("__main_cached", "cache", "*");
                 imgPath = ("0");
                 curFile = ("0");
                 double last = (__main_cached.Count - 1d);
@@ -701,7 +701,7 @@ namespace Telnorel
                     n = n + 1d;
                     curFile = (n).ToString(cul);
                 }
-                returnValue = ((System.Math.Floor(((double) ((dirSize == "" ? 0d : double.Parse(dirSize, cul)) / 1024d)))) + 1d).ToString(cul);
+                returnValue = ((System.Math.Floor((dirSize == "" ? 0d : double.Parse(dirSize, cul)) / 1024d)) + 1d).ToString(cul);
             }
             catch (System.Exception __localErrorObject)
             {

@@ -100,8 +100,8 @@ namespace Telnorel {
 				if(err__main_updategamer > 0){
 					// The slot order must match the array built in the catch: [0] is the read
 					// count and [1] is the tile URL.
-					_old__main_tileurl = ((string[])localVars)[1];
-					_old__main_bytesread = ((string[])localVars)[0];
+					_old__main_tileurl = localVars[1];
+					_old__main_bytesread = localVars[0];
 					// The flag is cleared before resuming, so a fresh call starts a normal
 					// download again.
 					if(err__main_updategamer == 1){					
@@ -143,12 +143,12 @@ namespace Telnorel {
 					var__main_buffer=new byte[4096];
 					// ReadBytes returns the number of bytes read, kept here as a string. A count
 					// of 0 ends the loop.
-					_old__main_bytesread =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes((byte[])var__main_buffer,4096)),cul);
+					_old__main_bytesread =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes(var__main_buffer,4096)),cul);
 					// Only the bytes actually read are written. A short final read of, say, 1200
 					// bytes writes 1200 and not the whole 4096-byte buffer.
 					while((_old__main_bytesread == "" ? 0d : double.Parse(_old__main_bytesread,cul)) > 0){
-						((BinaryFile.BinaryFile)htControls[("__main_writer")]).WriteBytes((byte[])var__main_buffer,0,(int)(_old__main_bytesread == "" ? 0d : double.Parse(_old__main_bytesread,cul)));
-						_old__main_bytesread =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes((byte[])var__main_buffer,4096)),cul);
+						((BinaryFile.BinaryFile)htControls[("__main_writer")]).WriteBytes(var__main_buffer,0,(int)(_old__main_bytesread == "" ? 0d : double.Parse(_old__main_bytesread,cul)));
+						_old__main_bytesread =Convert.ToString((((BinaryFile.BinaryFile)htControls[("__main_reader")]).ReadBytes(var__main_buffer,4096)),cul);
 					}
 					// The temporary file must be closed before __main_encryptfile reads it and
 					// before it is deleted.
@@ -169,9 +169,9 @@ namespace Telnorel {
 						__main_savepicfromweb("http://gamercard.example/classic/"+var__main_gamertag.Replace(" ", "%20")+".jpg",var__main_gamertag.ToLower(cul) + "_gc.png");
 						// Element 1 of var__main_liveinfogamer is used as the tile image URL. A
 						// null value becomes an empty string.
-						_old__main_tileurl =((string[])var__main_liveinfogamer)[1];
+						_old__main_tileurl =var__main_liveinfogamer[1];
 						__main_savepicfromweb(_old__main_tileurl == null ? "" : _old__main_tileurl,var__main_gamertag.ToLower(cul) + "_tile.png");
-						Convert.ToString(MessageBox.Show(var__main_gamertag+" was updated succesfully.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1),cul);
+						MessageBox.Show(var__main_gamertag+" was updated succesfully.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 						__main_showgamer();
 					}
 					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
@@ -187,7 +187,7 @@ namespace Telnorel {
 					((HTTP.WebResponse)htControls[("__main_response")]).Close();
 					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
 					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
-						Convert.ToString(MessageBox.Show("Can't download data. Please check your Internet connection and try again.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1),cul);
+						MessageBox.Show("Can't download data. Please check your Internet connection and try again.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 					}
 					varJret="";
 				}
