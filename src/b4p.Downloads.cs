@@ -26,8 +26,8 @@ namespace Telnorel
 				{
 					var__main_gamertag = var__main_gamers[(int)((loopIndex == "") ? 0 : double.Parse(loopIndex, cul))] ?? "";
 					__main_updategamer("true");
-					double nextValue = loopCounter = loopCounter + 1;
-					loopIndex = nextValue.ToString(cul);
+					loopCounter = loopCounter + 1;
+					loopIndex = loopCounter.ToString(cul);
 				}
 				MessageBox.Show("All gamers have been updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 				var__main_gamertag = var__main_gamers[0] ?? "";
@@ -250,11 +250,6 @@ namespace Telnorel
 		{
 			string result = "";
 			string gameIndex = "";
-			string picGameNum = "";
-			string picUrl = "";
-			string downloadUrl = "";
-			string reloadGameNum = "";
-			string reloadUrl = "";
 			
 			try
 			{
@@ -271,18 +266,13 @@ namespace Telnorel
 					// empty percent counts as 0.
 					string percentText = var__main_gameinfo[3];
 					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercFore" + var__main_gnum, "main")).ToLower(cul))]).Width = (int)(Math.Round(((percentText == null) ? 0 : double.Parse((percentText == "") ? "0" : percentText, cul)) * (((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercBack" + var__main_gnum, "main")).ToLower(cul))]).Width / fixX)/100,0) * fixX);
-					picGameNum = var__main_gnum;
-					picUrl = var__main_gameinfo[1];
-					__main_loadcachedgamepic(picGameNum, picUrl);
+					__main_loadcachedgamepic(var__main_gnum, var__main_gameinfo[1]);
 					if ((!LCompareEqual(var__main_cachedpic, "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
 					{
-						downloadUrl = var__main_gameinfo[1];
 						// An empty name makes savepicfromweb derive the cache name from the URL,
 						// which is what loadcachedgamepic is then given to find it again.
-						__main_savepicfromweb(downloadUrl, "");
-						reloadGameNum = var__main_gnum;
-						reloadUrl = var__main_gameinfo[1];
-						__main_loadcachedgamepic(reloadGameNum, reloadUrl);
+						__main_savepicfromweb(var__main_gameinfo[1], "");
+						__main_loadcachedgamepic(var__main_gnum, var__main_gameinfo[1]);
 					}
 				}
 				else
@@ -399,7 +389,7 @@ namespace Telnorel
 				// The end check comes after each record is written, so the file must end exactly
 				// on a record boundary. An empty source fails at the first ReadInt32 and ends in
 				// ShowError.
-				while("true".ToLower(cul) == "true")
+				while(true)
 				{
 					var__main_data = __main_crypto.Decrypt(var__main_passphrase, var__main_secret);
 					__main_writer.WriteBytes(var__main_data);
@@ -658,7 +648,7 @@ namespace Telnorel
 			
 			try
 			{
-				step = (-20).ToString(cul);
+				step = "-20";
 				if(LCompareEqual(var__main_slidewhere, "in"))
 				{
 					step = "20";

@@ -389,8 +389,6 @@ namespace Telnorel
             string linea = "";
             string Riga = null;
             string Riga2 = null;
-            string result = null;
-            string result2 = null;
             string returnValue;
             try
             {
@@ -407,18 +405,16 @@ namespace Telnorel
                 if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, ("gamers.txt"))).ToString(cul).ToLower(cul) == "true")
                 {
                     htStreams.Add(("_main_c1"), new CStreamReader(System.IO.Path.Combine(b4pdir, ("gamers.txt")), System.Text.Encoding.ASCII));
-                    result = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-                    Riga = result;
+                    Riga = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
                     // A null from ReadLine marks end of file and is replaced by "@eof@"; a line
                     // that literally reads "@eof@" would also stop the read.
-                    Riga2 = result == null ? "@eof@" : Riga;
+                    Riga2 = Riga == null ? "@eof@" : Riga;
                     linea = ("0");
                     while (! LCompareEqual(Riga2, ("@eof@")))
                     {
                         var__main_gamers[(int)(linea == "" ? 0d : double.Parse(linea, cul))] = Riga2;
-                        result2 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-                        Riga = result2;
-                        Riga2 = result2 == null ? "@eof@" : Riga;
+                        Riga = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
+                        Riga2 = Riga == null ? "@eof@" : Riga;
                         linea = (((linea == "" ? 0d : double.Parse(linea, cul)) + 1d)).ToString(cul);
                     }
                     // After the loop, linea holds the number of lines read, for example "3" for
@@ -426,10 +422,9 @@ namespace Telnorel
                     var__main_totgamers = linea;
                     if (htStreams.Contains("_main_c1")) { (((IStream)htStreams["_main_c1"])).Close(); htStreams.Remove(("_main_c1")); System.GC.Collect(); }
                 }
-                result = var__main_gamers[0];
-                Riga = result;
+                Riga = var__main_gamers[0];
 
-                if (!LCompareEqual(result == null ? "" : Riga, ""))
+                if (!LCompareEqual(Riga == null ? "" : Riga, ""))
                 {
                     var__main_gamertag = (Riga == null ? "" : Riga);
                     var__main_curgamer = "0";
@@ -461,7 +456,6 @@ namespace Telnorel
         }
         private string __main_showgamer()
         {
-            string cur2mins = "";
             try
             {
                 if (! LCompareEqual(var__main_gamertag, ""))
@@ -478,10 +472,9 @@ namespace Telnorel
                     __main_lbllastupdated.Text = "Updated: " + __main_formattadataora((var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]));
                     __main_lblstatus.Text = (var__main_liveinfogamer[6] == null ? "" : var__main_liveinfogamer[6]);
                     __main_lblstatus.Visible = bool.Parse(("true").ToLower(cul));
-                    cur2mins = (var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]);
                     // A status is hidden when the data is more than 14 minutes old, so a stale
                     // online state is not shown.
-                    if (double.Parse(__main_minsupdated((cur2mins == null ? "" : cur2mins)), cul) > 14d)
+                    if (double.Parse(__main_minsupdated(var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]), cul) > 14d)
                         __main_lblstatus.Visible = bool.Parse(("false").ToLower(cul));
                     System.Windows.Forms.Cursor.Current = bool.Parse(("false").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
                 }
@@ -569,7 +562,6 @@ namespace Telnorel
         {
             string row = "";
             string result = "";
-            string scoreFormat = "";
             string returnValue;
             try
             {
@@ -586,14 +578,8 @@ namespace Telnorel
                 else
                 {
                     __main_lblgamer.Text = (var__main_liveinfogamer[0] == null ? "" : var__main_liveinfogamer[0]);
-                    scoreFormat = "N0".ToLower(cul);
-                    // The format string is fixed as "n0", so this check is always false and the
-                    // score is always formatted as a double with group separators and no decimals,
-                    // for example 12345 as "12,345" in an invariant culture.
-                    if (scoreFormat[0] == 'd')
-                        __main_lblscore.Text = "Score: " + ((int)(var__main_liveinfogamer[3] == null ? 0d : double.Parse(var__main_liveinfogamer[3] == "" ? "0" : var__main_liveinfogamer[3], cul))).ToString(scoreFormat, cul);
-                    else
-                        __main_lblscore.Text = "Score: " + (var__main_liveinfogamer[3] == null ? 0d : double.Parse(var__main_liveinfogamer[3] == "" ? "0" : var__main_liveinfogamer[3], cul)).ToString(scoreFormat, cul);
+                    // Group separators and no decimals, for example 12345 as "12,345".
+                    __main_lblscore.Text = "Score: " + (var__main_liveinfogamer[3] == null ? 0d : double.Parse(var__main_liveinfogamer[3] == "" ? "0" : var__main_liveinfogamer[3], cul)).ToString("n0", cul);
                     __main_lblzone.Text = "Zone:  " + (var__main_liveinfogamer[4] == null ? "" : var__main_liveinfogamer[4]);
                     __main_setgamertile((var__main_liveinfogamer[1] == null ? "" : var__main_liveinfogamer[1]));
                     __main_setgamerrep((var__main_liveinfogamer[2] == null ? "" : var__main_liveinfogamer[2]));
@@ -677,7 +663,6 @@ namespace Telnorel
         /// </summary>
         private string __main_checkcache()
         {
-            string imgPath = "";
             string dirSize = "";
             string curFile = "";
             string returnValue;
@@ -690,14 +675,12 @@ namespace Telnorel
                 if ((! (System.IO.Directory.Exists(System.IO.Path.Combine(b4pdir, "cache")).ToString(cul).ToLower(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
                     System.IO.Directory.CreateDirectory(System.IO.Path.Combine(b4pdir, "cache"));
                 Other.FileSearch("__main_cached", "cache", "*");
-                imgPath = ("0");
                 curFile = ("0");
                 double last = (__main_cached.Count - 1d);
                 double n = double.Parse(curFile, cul);
                 while (n <= last)
                 {
                     dirSize = ((dirSize == "" ? 0d : double.Parse(dirSize, cul)) + new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, __main_cached[(int)(curFile == "" ? 0d : double.Parse(curFile, cul))].ToString())).Length).ToString(cul);
-                    imgPath = ((imgPath == "" ? 0d : double.Parse(imgPath, cul)) + 1d).ToString(cul);
                     n = n + 1d;
                     curFile = (n).ToString(cul);
                 }

@@ -216,8 +216,7 @@ namespace Telnorel {
 			string _ms2;
 			try{
 				if(LCompareEqual(var__main_units,"d")){
-					// This gives the format "MM/dd/yyyy".
-					dateFormat = "mm/dd/yyyy".ToLower(cul).Replace("m","M");
+					dateFormat = "MM/dd/yyyy";
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,dateFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,dateFormat),cul);
 					// The parsed values are in ticks. For example, 01/01/2020 to 01/03/2020 gives 2.
@@ -226,20 +225,20 @@ namespace Telnorel {
 				else if(LCompareEqual(var__main_units,"h")){
 					// With "HH:mm", any seconds in the input are not part of the format, so
 					// differences are whole minutes.
-					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
+					timeFormat = "HH:mm";
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
 					// For example, 09:00 to 10:30 gives 1.5.
 					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerHour),cul);
 				}
 				else if(LCompareEqual(var__main_units,"m")){
-					timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T","t");
+					timeFormat = "HH:mm";
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
 					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerMinute),cul);
 				}
 				else if(LCompareEqual(var__main_units,"s")){
-					timeFormat = "HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
+					timeFormat = "HH:mm:ss";
 					_ms1 = Convert.ToString(Other.DateTimeParse(var__main_dt1,timeFormat),cul);
 					_ms2 = Convert.ToString(Other.DateTimeParse(var__main_dt2,timeFormat),cul);
 					varJret = Convert.ToString((((_ms2 == "" ? 0d : double.Parse(_ms2,cul)) - (_ms1 == "" ? 0d : double.Parse(_ms1,cul))) / TimeSpan.TicksPerSecond),cul);
