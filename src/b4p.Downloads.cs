@@ -120,7 +120,7 @@ namespace Telnorel
 			try
 			{
 				var__main_token = "false";
-				__main_timer1.Enabled = bool.Parse("true".ToLower(cul));
+				__main_timer1.Enabled = true;
 				return "";
 			}
 			catch (Exception e)
@@ -267,7 +267,7 @@ namespace Telnorel
 					string percentText = var__main_gameinfo[3];
 					((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercFore" + var__main_gnum, "main")).ToLower(cul))]).Width = (int)(Math.Round(((percentText == null) ? 0 : double.Parse((percentText == "") ? "0" : percentText, cul)) * (((EnhancedControls.CEnhancedLabel)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercBack" + var__main_gnum, "main")).ToLower(cul))]).Width / fixX)/100,0) * fixX);
 					__main_loadcachedgamepic(var__main_gnum, var__main_gameinfo[1]);
-					if ((!LCompareEqual(var__main_cachedpic, "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if ((!LCompareEqual(var__main_cachedpic, "true")).ToString(cul).ToLower(cul) == "true")
 					{
 						// An empty name makes savepicfromweb derive the cache name from the URL,
 						// which is what loadcachedgamepic is then given to find it again.
@@ -277,11 +277,11 @@ namespace Telnorel
 				}
 				else
 				{
-					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gName" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
-					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gLast" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
-					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercBack" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
-					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercFore" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
-					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))]).Visible = bool.Parse("false".ToLower(cul));
+					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gName" + var__main_gnum, "main")).ToLower(cul))]).Visible = false;
+					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gLast" + var__main_gnum, "main")).ToLower(cul))]).Visible = false;
+					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercBack" + var__main_gnum, "main")).ToLower(cul))]).Visible = false;
+					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPercFore" + var__main_gnum, "main")).ToLower(cul))]).Visible = false;
+					((Control)htControls[(("_" + Telnorel.Other.FixRuntimeControlName("gPic" + var__main_gnum, "main")).ToLower(cul))]).Visible = false;
 				}
 			}
 			catch (Exception e)
@@ -327,7 +327,7 @@ namespace Telnorel
 			
 			try
 			{
-				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul) == "true")
 				{
 					height = (((Screen.PrimaryScreen.Bounds.Height-(52 * scaleY))/fixY) - __main_hw.SIPHeight).ToString(cul);
 				}
@@ -361,12 +361,12 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_reader"]);
 				}
-				__main_reader = new BinaryFile.BinaryFile(htStreams["_main_c1"] as Stream, bool.Parse("false".ToLower(cul)));
+				__main_reader = new BinaryFile.BinaryFile(htStreams["_main_c1"] as Stream, false);
 				htControls["__main_reader"] = __main_reader;
 				CEnhancedObject.htShemotAzamim[__main_reader] = "__main_reader";
 				// The old target is deleted so OpenOrCreate starts from an empty file. Otherwise a
 				// shorter output would leave stale bytes at its end.
-				if ((File.Exists(Path.Combine(b4pdir, var__main_target))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((File.Exists(Path.Combine(b4pdir, var__main_target))).ToString(cul).ToLower(cul) == "true")
 				{
 					File.Delete(Path.Combine(b4pdir, var__main_target));
 				}
@@ -375,7 +375,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_writer"]);
 				}
-				__main_writer = new BinaryFile.BinaryFile(htStreams["_main_c2"] as Stream, bool.Parse("false".ToLower(cul)));
+				__main_writer = new BinaryFile.BinaryFile(htStreams["_main_c2"] as Stream, false);
 				htControls["__main_writer"] = __main_writer;
 				CEnhancedObject.htShemotAzamim[__main_writer] = "__main_writer";
 				chunkLength = (__main_reader.ReadInt32()).ToString(cul);
@@ -656,7 +656,7 @@ namespace Telnorel
 				__main_picavatar.Left = (int)(((__main_picavatar.Left/fixX)+((step == "") ? 0 : double.Parse(step, cul)))*fixX);
 				if((__main_picavatar.Left/fixX) < -99 || (__main_picavatar.Left/fixX) > -1)
 				{
-					__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+					__main_timer1.Enabled = false;
 					var__main_token = "true";
 				}
 				return "";
@@ -676,7 +676,7 @@ namespace Telnorel
 			
 			try
 			{
-				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul) == "true")
 				{
 					height = (((Screen.PrimaryScreen.Bounds.Height-(52 * scaleY))/fixY) - __main_hw.SIPHeight).ToString(cul);
 				}
@@ -752,12 +752,12 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_reader"]);
 				}
-				__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(), bool.Parse("true".ToLower(cul)));
+				__main_reader = new BinaryFile.BinaryFile(__main_response.GetStream(), true);
 				htControls["__main_reader"] = __main_reader;
 				CEnhancedObject.htShemotAzamim[__main_reader] = "__main_reader";
 				// An existing file is deleted first because OpenOrCreate would otherwise keep any
 				// bytes of a longer old file past the new end.
-				if ((File.Exists(Path.Combine(b4pdir, b4pdir + "\\cache\\" + var__main_name))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if ((File.Exists(Path.Combine(b4pdir, b4pdir + "\\cache\\" + var__main_name))).ToString(cul).ToLower(cul) == "true")
 				{
 					File.Delete(Path.Combine(b4pdir, b4pdir + "\\cache\\" + var__main_name));
 				}
@@ -766,7 +766,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_writer"]);
 				}
-				__main_writer = new BinaryFile.BinaryFile(htStreams["_main_c1"] as Stream, bool.Parse("false".ToLower(cul)));
+				__main_writer = new BinaryFile.BinaryFile(htStreams["_main_c1"] as Stream, false);
 				htControls["__main_writer"] = __main_writer;
 				CEnhancedObject.htShemotAzamim[__main_writer] = "__main_writer";
 				var__main_buffer = new Byte[4096];
@@ -809,7 +809,7 @@ namespace Telnorel
 			
 			try
 			{
-				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul).ToLower(cul) == "true")
+				if ((__main_hw.SIPEnabled.ToString(cul)).ToLower(cul) == "true")
 				{
 					height = (((Screen.PrimaryScreen.Bounds.Height-(52 * scaleY))/fixY) - __main_hw.SIPHeight).ToString(cul);
 				}

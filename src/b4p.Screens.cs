@@ -9,7 +9,7 @@ namespace Telnorel
             {
                 // The height leaves out 52 scaled pixels, and also the input panel height when it
                 // is shown, so the desktop panel stays above the bottom bar and the panel.
-                if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+                if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul) == "true")
                     returnValue = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
                 else
                     returnValue = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
@@ -143,26 +143,26 @@ namespace Telnorel
                 var__main_gshnum = ((var__main_gshnum == "" ? 0d : double.Parse(var__main_gshnum, cul)) + 1d).ToString(cul);
                 if (LCompareEqual(var__main_gsh, ("h")))
                 {
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercBack" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercFore" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("false").ToLower(cul));
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = false;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = false;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercBack" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = false;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercFore" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = false;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = false;
                 }
                 // A row whose game entry is empty stays hidden, as setgameinfo left it.
                 if (LCompareEqual(var__main_gsh, ("s")) && !string.IsNullOrEmpty(var__main_liveinfogames[(int)(((var__main_page == "" ? 0d : double.Parse(var__main_page, cul)) - 1d) * 5d + double.Parse(var__main_gshnum, cul))]))
                 {
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercBack" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercFore" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
-                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = bool.Parse(("true").ToLower(cul));
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gName" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = true;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gLast" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = true;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercBack" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = true;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPercFore" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = true;
+                    ((System.Windows.Forms.Control)htControls["_" + Telnorel.Other.FixRuntimeControlName(("gPic" + var__main_gshnum), ("main")).ToLower(cul)]).Visible = true;
                 }
                 // The timer stops only on an exact match with "5"; if the counter starts above 5
                 // it never matches, the timer keeps running, and the wait never ends.
                 if (LCompareEqual(var__main_gshnum, ("5")))
                 {
-                    __main_timer2.Enabled = bool.Parse(("false").ToLower(cul));
+                    __main_timer2.Enabled = false;
                     var__main_token = "true";
                 }
                 returnValue = "";
@@ -318,15 +318,15 @@ namespace Telnorel
                 // The name registered for the previous reader object is removed before a new one
                 // replaces it, so the name table does not keep the old object.
                 if (htControls["__main_reader"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_reader"]);
-                __main_reader = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c1"], bool.Parse(("false").ToLower(cul)));
+                __main_reader = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c1"], false);
                 htControls["__main_reader"] = __main_reader;
                 CEnhancedObject.htShemotAzamim[__main_reader] = ("__main_reader");
                 // The target is deleted first because it is opened with OpenOrCreate, which would
                 // keep any longer old content past the newly written records.
-                if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_target)).ToString(cul).ToLower(cul).ToLower(cul) == "true") System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_target));
+                if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_target)).ToString(cul).ToLower(cul) == "true") System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_target));
                 htStreams.Add(("_main_c2"), new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_target), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
                 if (htControls["__main_writer"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_writer"]);
-                __main_writer = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c2"], bool.Parse(("false").ToLower(cul)));
+                __main_writer = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c2"], false);
                 htControls["__main_writer"] = __main_writer;
                 CEnhancedObject.htShemotAzamim[__main_writer] = ("__main_writer");
                 chunk = __main_reader.ReadBytes(var__main_data, 32768).ToString(cul);
@@ -433,17 +433,17 @@ namespace Telnorel
                 // where the total is 0, still enables them.
                 if (LCompareEqual(var__main_totgamers, ("1")))
                 {
-                    __main_cmdgamerleft.Enabled = bool.Parse(("false").ToLower(cul));
-                    __main_cmdgamerleft2.Enabled = bool.Parse(("false").ToLower(cul));
-                    __main_cmdgamerright.Enabled = bool.Parse(("false").ToLower(cul));
-                    __main_cmdgamerright2.Enabled = bool.Parse(("false").ToLower(cul));
+                    __main_cmdgamerleft.Enabled = false;
+                    __main_cmdgamerleft2.Enabled = false;
+                    __main_cmdgamerright.Enabled = false;
+                    __main_cmdgamerright2.Enabled = false;
                 }
                 else
                 {
-                    __main_cmdgamerleft.Enabled = bool.Parse(("true").ToLower(cul));
-                    __main_cmdgamerleft2.Enabled = bool.Parse(("true").ToLower(cul));
-                    __main_cmdgamerright.Enabled = bool.Parse(("true").ToLower(cul));
-                    __main_cmdgamerright2.Enabled = bool.Parse(("true").ToLower(cul));
+                    __main_cmdgamerleft.Enabled = true;
+                    __main_cmdgamerleft2.Enabled = true;
+                    __main_cmdgamerright.Enabled = true;
+                    __main_cmdgamerright2.Enabled = true;
                 }
                 returnValue = "";
             }
@@ -460,7 +460,7 @@ namespace Telnorel
             {
                 if (! LCompareEqual(var__main_gamertag, ""))
                 {
-                    System.Windows.Forms.Cursor.Current = bool.Parse(("true").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                     __main_setgameravatar();
                     __main_setgamergamercard();
                     __main_loadgamer();
@@ -471,12 +471,12 @@ namespace Telnorel
                     // are used both for the label and for how old the data is.
                     __main_lbllastupdated.Text = "Updated: " + __main_formattadataora((var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]));
                     __main_lblstatus.Text = (var__main_liveinfogamer[6] == null ? "" : var__main_liveinfogamer[6]);
-                    __main_lblstatus.Visible = bool.Parse(("true").ToLower(cul));
+                    __main_lblstatus.Visible = true;
                     // A status is hidden when the data is more than 14 minutes old, so a stale
                     // online state is not shown.
                     if (double.Parse(__main_minsupdated(var__main_liveinfogamer[5] == null ? "" : var__main_liveinfogamer[5]), cul) > 14d)
-                        __main_lblstatus.Visible = bool.Parse(("false").ToLower(cul));
-                    System.Windows.Forms.Cursor.Current = bool.Parse(("false").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                        __main_lblstatus.Visible = false;
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 }
                 __main_frmmain.show();
                 if (LCompareEqual(var__main_totgamers, ("0"))) __main_frmgamers.show();
@@ -565,7 +565,7 @@ namespace Telnorel
             string returnValue;
             try
             {
-                System.Windows.Forms.Cursor.Current = bool.Parse(("true").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 __main_loadgamer();
                 // A game count of "0" means there is no stored data for this player, so the user
                 // is offered an update instead of an empty games screen.
@@ -590,7 +590,7 @@ namespace Telnorel
                     var__main_gsh = ("h");
                     var__main_gshnum = ("0");
                     var__main_token = ("false");
-                    __main_timer2.Enabled = bool.Parse(("true").ToLower(cul));
+                    __main_timer2.Enabled = true;
                     // The wait only ends when the timer reaches row 5, so the timer must stay
                     // enabled and var__main_gshnum must start at "0".
                     while (LCompareEqual(var__main_token, ("false")))
@@ -609,12 +609,12 @@ namespace Telnorel
                     var__main_gsh = ("s");
                     var__main_gshnum = ("0");
                     var__main_token = ("false");
-                    __main_timer2.Enabled = bool.Parse(("true").ToLower(cul));
+                    __main_timer2.Enabled = true;
                     while (LCompareEqual(var__main_token, ("false")))
                         System.Windows.Forms.Application.DoEvents();
                     __main_frmgames.show();
                 }
-                System.Windows.Forms.Cursor.Current = bool.Parse(("false").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 returnValue = "";
             }
             catch (System.Exception __localErrorObject)
@@ -642,7 +642,7 @@ namespace Telnorel
             string returnValue = "";
             try
             {
-                if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+                if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul) == "true")
                     returnValue = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
                 else
                     returnValue = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
@@ -672,7 +672,7 @@ namespace Telnorel
                 __main_cached.Clear();
                 // The cache folder is created when it is missing so the file search below runs on
                 // an existing directory.
-                if ((! (System.IO.Directory.Exists(System.IO.Path.Combine(b4pdir, "cache")).ToString(cul).ToLower(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+                if ((! (System.IO.Directory.Exists(System.IO.Path.Combine(b4pdir, "cache")).ToString(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul) == "true")
                     System.IO.Directory.CreateDirectory(System.IO.Path.Combine(b4pdir, "cache"));
                 Other.FileSearch("__main_cached", "cache", "*");
                 curFile = ("0");

@@ -110,7 +110,7 @@ namespace Telnorel {
 					}			
 				}
 				if(!_resume_updategamer){
-					Cursor.Current = bool.Parse("true".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
+					Cursor.Current = Cursors.WaitCursor;
 					// From here on, any exception is reported as a connection problem instead of
 					// going through ShowError.
 					_nsp_updategamer = 1;
@@ -129,7 +129,7 @@ namespace Telnorel {
 					((HTTP.WebResponse)htControls[("__main_response")]).Value=__main_request.GetResponse();
 					if(htControls[("__main_reader")] != null)
 						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_reader")]);
-					__main_reader = new BinaryFile.BinaryFile(((HTTP.WebResponse)htControls[("__main_response")]).GetStream(),bool.Parse("true".ToLower(cul)));
+					__main_reader = new BinaryFile.BinaryFile(((HTTP.WebResponse)htControls[("__main_response")]).GetStream(),true);
 					htControls[("__main_reader")] = __main_reader;
 					CEnhancedObject.htShemotAzamim[__main_reader] = "__main_reader";
 					// The body is first written to a plain temporary file. Only the encrypted copy
@@ -137,7 +137,7 @@ namespace Telnorel {
 					htStreams.Add("_main_c1",new CStreamRandom(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul)+"_tmp.txt"),FileMode.OpenOrCreate,FileAccess.ReadWrite));
 					if(htControls[("__main_writer")] != null)
 						CEnhancedObject.htShemotAzamim.Remove(htControls[("__main_writer")]);
-					__main_writer = new BinaryFile.BinaryFile(((Stream)htStreams[("_main_c1")]),bool.Parse("false".ToLower(cul)));
+					__main_writer = new BinaryFile.BinaryFile(((Stream)htStreams[("_main_c1")]),false);
 					htControls[("__main_writer")] = __main_writer;
 					CEnhancedObject.htShemotAzamim[__main_writer] = "__main_writer";
 					var__main_buffer=new byte[4096];
@@ -163,7 +163,7 @@ namespace Telnorel {
 						System.IO.File.Delete(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul) + "_tmp.txt"));
 					// When silent is "true", only the cache file is refreshed. There are no
 					// images, no message and no display.
-					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
+					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul) == "true"){
 						__main_loadgamer();
 						__main_savepicfromweb("http://avatar.xboxlive.com/avatar/"+var__main_gamertag.Replace(" ", "%20")+"/avatar-body.png",var__main_gamertag.ToLower(cul) + "_av.png");
 						__main_savepicfromweb("http://gamercard.example/classic/"+var__main_gamertag.Replace(" ", "%20")+".jpg",var__main_gamertag.ToLower(cul) + "_gc.png");
@@ -174,7 +174,7 @@ namespace Telnorel {
 						MessageBox.Show(var__main_gamertag+" was updated succesfully.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 						__main_showgamer();
 					}
-					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
+					Cursor.Current = Cursors.Default;
 					varJret="";
 				}
 				else{
@@ -185,8 +185,8 @@ namespace Telnorel {
 						System.IO.File.Delete(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\"+var__main_gamertag.ToLower(cul)+"_tmp.txt"));
 					}
 					((HTTP.WebResponse)htControls[("__main_response")]).Close();
-					Cursor.Current = bool.Parse("false".ToLower(cul))? Cursors.WaitCursor : Cursors.Default;
-					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"){
+					Cursor.Current = Cursors.Default;
+					if((!LCompareEqual(var__main_silent,"true")).ToString(cul).ToLower(cul) == "true"){
 						MessageBox.Show("Can't download data. Please check your Internet connection and try again.","",MessageBoxButtons.OK,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
 					}
 					varJret="";
