@@ -5,15 +5,16 @@ namespace Telnorel
         private string __main_rearrangeform()
         {
             string returnValue = "";
+            string height = "";
             try
             {
                 // The height leaves out 52 scaled pixels, and also the input panel height when it
                 // is shown, so the desktop panel stays above the bottom bar and the panel.
                 if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul) == "true")
-                    returnValue = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
+                    height = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
                 else
-                    returnValue = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
-                __main_desktop.Height = (int)((returnValue == "" ? 0d : double.Parse(returnValue, cul)) * fixY);
+                    height = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
+                __main_desktop.Height = (int)((height == "" ? 0d : double.Parse(height, cul)) * fixY);
                 // Dividing by fixX and then multiplying by fixX gives back the screen width, apart
                 // from floating-point effects.
                 __main_desktop.Width = (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX * fixX);
@@ -640,13 +641,14 @@ namespace Telnorel
         private string __main_rearrangeform3()
         {
             string returnValue = "";
+            string height = "";
             try
             {
                 if (__main_hw.SIPEnabled.ToString(cul).ToLower(cul) == "true")
-                    returnValue = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
+                    height = ((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY) - __main_hw.SIPHeight).ToString(cul));
                 else
-                    returnValue = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
-                __main_desktop3.Height = (int)((returnValue == "" ? 0d : double.Parse(returnValue, cul)) * fixY);
+                    height = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52d * scaleY) / fixY).ToString(cul));
+                __main_desktop3.Height = (int)((height == "" ? 0d : double.Parse(height, cul)) * fixY);
                 __main_desktop3.Width = (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX * fixX);
                 returnValue = "";
             }
